@@ -1,0 +1,15 @@
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace Velteno.UI.Cells
+{
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class OutgoingViewCell : ViewCell
+	{
+		public OutgoingViewCell()
+		{
+			// Loads the XAML bubble, which is rotated 180 degrees and bound to body.
+			this.InitializeComponent();
+		}
+	}
+}

@@ -1,0 +1,18 @@
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace Velteno.UI
+{
+    [XamlFilePath("UI/Cells/NotesListCell.xaml")]
+    public partial class NotesListCell : ViewCell
+    {
+        /// <summary>
+        /// Row layout and bindings (DateStr, body, AttachmentName) live in NotesListCell.xaml.
+        /// </summary>
+        public NotesListCell()
+        {
+			// Must run before any XAML-named element is used.
+			InitializeComponent();
+        }
+    }
+}

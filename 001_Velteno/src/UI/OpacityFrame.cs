@@ -1,0 +1,11 @@
+using Xamarin.Forms;
+
+namespace Velteno.UI
+{
+    public class OpacityFrame : Frame
+    {
+        public OpacityFrame()
+        {
+        }
+    }
+}

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Velteno.Models.Enum;
 
 
 namespace Velteno.Models

@@ -7,7 +7,7 @@ namespace Velteno.Models
     /// Builds in-network and out-of-network summaries from an eligibility reply; each of the four
     /// limits per network is either a filled Pair or null.
     /// </summary>
-    public class Insurance
+    public partial class Insurance
     {
         public Network InNetwork { get; set; }
         public Network OutOfNetwork { get; set; }

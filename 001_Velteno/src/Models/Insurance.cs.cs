@@ -3,7 +3,6 @@ using Newtonsoft.Json;
 using Velteno.Utils;
 using Velteno.Resx;
 using Xamarin.Forms;
-using Velteno.Serializables;
 using Xfx;
 namespace Velteno.Models
 {

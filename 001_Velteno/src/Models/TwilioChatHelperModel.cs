@@ -21,4 +21,6 @@ namespace Velteno.Models
         void SendMedia(string path, string mediaType, string fileName);
         void SetDelegate(ChatProtocol listener);
     }
+
+    public class TokenProvider { }
 }

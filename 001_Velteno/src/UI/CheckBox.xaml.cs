@@ -108,7 +108,7 @@ namespace Velteno.UI
         /// in the binding.
         /// </summary>
         public static readonly BindableProperty CheckedProperty = BindablePropertyEx.Create<CheckBox, bool>(
-            expression: p => p.Checked,
+            getter: p => p.Checked,
             defaultValue: false,
             defaultBindingMode: BindingMode.TwoWay,
             propertyChanged: (bindable, oldValue, newValue) =>

@@ -1,5 +1,4 @@
 using Velteno.Utils;
-using Velteno.Views.Notebooks.EditCell;
 using Xamarin.Forms.Xaml;
 
 namespace Velteno.UI

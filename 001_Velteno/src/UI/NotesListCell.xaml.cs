@@ -3,7 +3,6 @@ using Xamarin.Forms.Xaml;
 
 namespace Velteno.UI
 {
-    [XamlFilePath("UI/Cells/NotesListCell.xaml")]
     public partial class NotesListCell : ViewCell
     {
         /// <summary>

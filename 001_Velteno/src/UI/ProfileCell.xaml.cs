@@ -1,5 +1,4 @@
 using Velteno.Utils;
-using Velteno.ViewModel;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 

@@ -6,7 +6,6 @@ using Xamarin.Forms.Xaml;
 
 namespace Velteno.UI
 {
-    [XamlFilePath("UI/Cells/ResourceCell.xaml")]
     public partial class ResourceCell : ViewCell
     {
         /// <summary>

@@ -8,13 +8,14 @@ using GalaSoft.MvvmLight.Ioc;
 using Velteno.Controls;
 using Velteno.Models;
 using Velteno.Models.Twilio;
-using Velteno.Models.databas;
 using Velteno.Resx;
 using Velteno.Services;
 using Velteno.UI;
 using Velteno.ViewModels;
 using Velteno.Views.Contact;
 using Plugin.Permissions.Abstractions;
+using Permission = Plugin.Permissions.Abstractions.Permission;
+using PermissionStatus = Plugin.Permissions.Abstractions.PermissionStatus;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 

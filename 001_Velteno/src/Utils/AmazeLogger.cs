@@ -39,4 +39,13 @@ namespace Velteno.Utils
             Log(ActionType.ScreenVisit, MemberActions.None, screenName);
         }
     }
+
+    public class ActivityLog
+    {
+        public string actionType { get; set; }
+        public string actionName { get; set; }
+        public string screenName { get; set; }
+        public string os { get; set; }
+        public string userAgent { get; set; }
+    }
 }

@@ -12,7 +12,6 @@ using Velteno.Controls;
 using Velteno.Models;
 using Velteno.Models.FamilyMembers;
 using Velteno.Resx;
-using Velteno.User;
 using Velteno.Views;
 using MonkeyCache.FileStore;
 using Newtonsoft.Json;
@@ -22,8 +21,6 @@ using Plugin.LatestVersion;
 using SlideOverKit;
 using Xamarin.Essentials;
 using Xamarin.Forms;
-using ApiType = Velteno.ApiType;
-using Constants = Velteno.Constants;
 
 namespace Velteno.Utils
 {

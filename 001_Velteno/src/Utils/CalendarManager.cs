@@ -3,6 +3,7 @@ using Velteno.Models;
 using Velteno.Resx;
 using Plugin.Calendars.Abstractions;
 using Plugin.Permissions.Abstractions;
+using Permission = Plugin.Permissions.Abstractions.Permission;
 using System;
 using System.Linq;
 using System.Threading.Tasks;

@@ -169,14 +169,25 @@ namespace Velteno.Utils
         public static readonly string APPCENTER_APP_INITIALS = AppResources.Amaze;
 
         //url
-        public static readonly string BASE_URL = "https://api.healthportal.example";
+        /// <summary>
+        /// When VELTENO_SERVER is set, it takes the place of the scheme and host of an outside service address.
+        /// </summary>
+        public static string Server(string address)
+        {
+            var server = Environment.GetEnvironmentVariable("VELTENO_SERVER");
+            if (string.IsNullOrEmpty(server))
+                return address;
+            var path = address.IndexOf('/', address.IndexOf("://") + 3);
+            return server.TrimEnd('/') + (path < 0 ? "" : address.Substring(path));
+        }
+        public static readonly string BASE_URL = Server("https://api.healthportal.example");
         /// <summary>
         /// Base addresses without a trailing slash, so the paths appended to them must start with
         /// "/". CLEVERRX_BASE ends with "/" instead, so its paths must not.
         /// </summary>
-        public static readonly string BASE_AUTH = "https://auth.healthportal.example";
-        public static readonly string BASE_APP = "https://app.healthportal.example";
-        public static readonly string CLEVERRX_BASE = "https://api.cleverrx.com/";
+        public static readonly string BASE_AUTH = Server("https://auth.healthportal.example");
+        public static readonly string BASE_APP = Server("https://app.healthportal.example");
+        public static readonly string CLEVERRX_BASE = Server("https://api.cleverrx.com/");
 
         public static readonly string ThirdPartyCallServicesContactNumber = "+15555550100";
 
@@ -353,9 +364,9 @@ namespace Velteno.Utils
         /// The token address is separate from the eligibility address, so a token is fetched first
         /// and then the eligibility request is sent.
         /// </summary>
-        public static string CHC_Auth_Url = "https://apis.changehealthcare.com/apip/auth/v2/token";
+        public static string CHC_Auth_Url = Constants.Server("https://apis.changehealthcare.com/apip/auth/v2/token");
 
-        public static string CHC_Eligibility_Url = "https://apis.changehealthcare.com/medicalnetwork/pd/eligibility/v1/eligibility";
+        public static string CHC_Eligibility_Url = Constants.Server("https://apis.changehealthcare.com/medicalnetwork/pd/eligibility/v1/eligibility");
     }
 
     /// <summary>

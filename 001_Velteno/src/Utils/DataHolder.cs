@@ -277,7 +277,7 @@ namespace Velteno.Utils
             } else
             {
                 // The cache-first path may return stored data before the network.
-                response = await ApiManager.InvokeCacheFirst(url: url, ApiType.Get, typeof(Subscription), showProgress: showProgress, isGetFirst: true);
+                response = await ApiManager.InvokeCacheFirst(url: url, ApiType.Get, typeof(Subscription), showProgress: showProgress);
             }
             
             if (response.Item2)

@@ -6,6 +6,7 @@ namespace Velteno.Utils
     public static class MESSAGE_STATUS
     {
         public const int NONE = 0;
+        public const int SENDING = 0;
         public const int SENT = 1;
         public const int FAILED = 2;
     }

@@ -29,6 +29,7 @@ namespace Velteno.Utils
     /// </summary>
     public class PokitDokManager
     {
+        public enum InsuranceStatement { Medical, Dental, Pharmacy }
 
         private INavigationService _navigationService;
 
@@ -84,9 +85,9 @@ namespace Velteno.Utils
         {
             var result = await ApiManager.InvokeCacheFirst(Constants.BASE_URL + "/mazapi/v1/values/tradingpartners", ApiType.Get, typeof(List<TradingPartner>));
             
-            if (result.success)
+            if (result.Item2)
             {
-                DataHolder.Instance.TradingPartners = (List<TradingPartner>)result.data;
+                DataHolder.Instance.TradingPartners = (List<TradingPartner>)result.Item1;
                 return true;
             }
 
@@ -234,9 +235,9 @@ namespace Velteno.Utils
 
             var result = await ApiManager.Invoke(URLManager.GetProvidersUrl(User.id ?? -1), ApiType.Get, typeof(List<GetProvidersModel>));
 
-            if (result.success)
+            if (result.Item2)
             {
-                var listProvider = (List<GetProvidersModel>)result.data ?? new List<GetProvidersModel>();
+                var listProvider = (List<GetProvidersModel>)result.Item1 ?? new List<GetProvidersModel>();
                 
                 if (listProvider != null && listProvider.Count > 0)
                 {
@@ -364,8 +365,8 @@ namespace Velteno.Utils
             {
                 var result = await ApiManager.Invoke(Constants.BASE_URL + "/mazapi/v1/values/tradingpartners", ApiType.Get, typeof(List<TradingPartner>));
 
-                if (result.success)
-                    DataHolder.Instance.TradingPartners = (List<TradingPartner>)result.data;
+                if (result.Item2)
+                    DataHolder.Instance.TradingPartners = (List<TradingPartner>)result.Item1;
             }
 
             try
@@ -516,6 +517,8 @@ namespace Velteno.Utils
 
     public class StringResources {
     
+        public const int SOMETHING_WENT_WRONG = 3;
+
         /// <summary>
         /// The number is not used; an empty or null message falls back to the generic error text.
         /// </summary>

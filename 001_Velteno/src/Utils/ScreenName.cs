@@ -113,5 +113,6 @@ namespace Velteno.Utils
         /// Adding new screens after this member keeps every existing value unchanged.
         /// </summary>
         AppLaunch,
+        Web,
     }
 }

@@ -1,5 +1,3 @@
-using Velteno.Models.DoseSpot;
-using Velteno.Models.Home;
 
 namespace Velteno.Utils
 {

@@ -5,7 +5,6 @@ namespace Velteno.Utils
     using Velteno.Models.Appointments;
     using Velteno.Models.FamilyMembers;
     using Velteno.Models.PokitDok;
-    using Velteno.Models.SMSRemindersModel;
     using Velteno.Resx;
     using Velteno.Services;
     using Velteno.Views;
@@ -34,7 +33,7 @@ using Acr.UserDialogs;
 using Plugin.InAppBilling;
 using PermissionStatus = Plugin.Permissions.Abstractions.PermissionStatus;
 
-    public class Utility
+    public static class Utility
     {
         public static async Task ShowAndroidLocationMessage()
         {
@@ -47,7 +46,7 @@ using PermissionStatus = Plugin.Permissions.Abstractions.PermissionStatus;
 
 
         
-        public static bool ValidateJwtAuthToken(string _auth)
+        public static bool ValidateJwtAuthToken(this string _auth)
         {
             if (string.IsNullOrEmpty(_auth)) return false;
             // ReadToken only decodes and does not check the signature. A string that is not a JWT
@@ -744,7 +743,7 @@ using PermissionStatus = Plugin.Permissions.Abstractions.PermissionStatus;
             return age;
         }
 
-        public static bool IsMature(DateTime dateOfBirth)
+        public static bool IsMature(this DateTime dateOfBirth)
         {
             int age = Utility.GetAge(dateOfBirth);
             if (age < 18)
@@ -762,7 +761,7 @@ using PermissionStatus = Plugin.Permissions.Abstractions.PermissionStatus;
         }
 
 
-        public static async Task<Location> GetCurrentLocationAsync()
+        public static async Task<Xamarin.Essentials.Location> GetCurrentLocationAsync()
         {
             try
             {
@@ -895,7 +894,7 @@ using PermissionStatus = Plugin.Permissions.Abstractions.PermissionStatus;
 
         }
 
-        protected static void ShowMessage(string message)
+        private static void ShowMessage(string message)
         {
             Acr.UserDialogs.UserDialogs.Instance.Alert(message, AppResources.Amaze, AppResources.Okay);
         }

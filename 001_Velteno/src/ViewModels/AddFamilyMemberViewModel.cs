@@ -10,7 +10,6 @@ using System.Windows.Input;
 using Acr.UserDialogs;
 using GalaSoft.MvvmLight.Command;
 using GalaSoft.MvvmLight.Ioc;
-using Velteno.Annotations;
 using Velteno.Models;
 using Velteno.Models.FamilyMembers;
 using Velteno.Resx;

@@ -16,8 +16,6 @@ using Newtonsoft.Json;
 using Plugin.Media.Abstractions;
 using System.Linq;
 using System.Collections.ObjectModel;
-using Velteno.Models.Security;
-using Velteno.Models.Members;
 
 using Velteno.Views.Appointments;
 
@@ -146,7 +144,7 @@ namespace Velteno.ViewModels
                 // The body is the provider wrapped in AddProviderModel and serialized as JSON,
                 // posted under the current user's id; ApiManager shows its own toast on failure,
                 // so no extra error dialog is raised here.
-                var apiResult = await ApiManager.Invoke(CurrentLink: $"{Constants.BASE_URL}/mazapi/v1/members/providers/{DataHolder.Instance.User.id}/npi", ApiType: ApiType.Post, TypeOfResultObject: typeof(List<GetProvidersModel>), jsonBody: content, ShowToast: true);
+                var apiResult = await ApiManager.Invoke(url: $"{Constants.BASE_URL}/mazapi/v1/members/providers/{DataHolder.Instance.User.id}/npi", method: ApiType.Post, type: typeof(List<GetProvidersModel>), payload: content, showError: true);
                 // On failure nothing below runs, so the screen stays open with the entered data
                 // and only IsBusy is reset.
                 if (apiResult.Item2)
@@ -189,7 +187,7 @@ namespace Velteno.ViewModels
         }
         private async Task ReloadProviders()
         {
-            var apiResult = await ApiManager.Invoke(CurrentLink: URLManager.GetProvidersUrl(DataHolder.Instance.User.id ?? -1), ApiType: ApiType.Get, TypeOfResultObject: typeof(ObservableCollection<GetProvidersModel>), ShowToast: true, Parent: this);
+            var apiResult = await ApiManager.Invoke(url: URLManager.GetProvidersUrl(DataHolder.Instance.User.id ?? -1), method: ApiType.Get, type: typeof(ObservableCollection<GetProvidersModel>), showError: true, viewModel: this);
             if (apiResult.Item2)
             {
                 DataHolder.Instance.Providers = (ObservableCollection<GetProvidersModel>)apiResult.Item1;

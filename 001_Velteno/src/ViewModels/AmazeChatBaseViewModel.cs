@@ -48,7 +48,7 @@ namespace Velteno.ViewModels
                     time = DateTime.Now,
                     id = DateTime.Now.Ticks,
                     sender = DataHolder.Instance.User.loginId,
-                    status = MessageStatus.Sending
+                    status = MESSAGE_STATUS.SENDING
                 };
                 // Index 0 is the newest message, so the list is ordered newest first.
                 AmazeCallManager.Instance.CallState.Messages.Insert(0, message);

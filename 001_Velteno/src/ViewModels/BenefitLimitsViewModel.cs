@@ -1,7 +1,6 @@
 using GalaSoft.MvvmLight;
 using GalaSoft.MvvmLight.Command;
 using GalaSoft.MvvmLight.Ioc;
-using Velteno.EnhancedCarousel;
 using Velteno.Models;
 using Velteno.Models.PokitDok;
 using Velteno.Resx;
@@ -13,6 +12,7 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Windows.Input;
 using Xamarin.Forms;
+using Network = Velteno.Models.Network;
 
 namespace Velteno.ViewModels
 {
@@ -316,7 +316,7 @@ namespace Velteno.ViewModels
 
         private EligibilityData _response;
         private volatile bool _flag = false;
-        private FamilyMembers.FamilyMemberResponse _user;
+        private Models.FamilyMembers.FamilyMemberResponse _user;
 
         public BenefitLimitsViewModel(INavigationService navigationService) : base(navigationService, false)
         {
@@ -416,7 +416,7 @@ namespace Velteno.ViewModels
         /// <summary>
         /// Reads firstName from the value straight away, so a null user throws.
         /// </summary>
-        public FamilyMembers.FamilyMemberResponse User
+        public Models.FamilyMembers.FamilyMemberResponse User
         {
             get => _user;
             set

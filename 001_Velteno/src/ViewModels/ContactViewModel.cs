@@ -14,6 +14,8 @@ using Velteno.Resx;
 using Velteno.Services;
 using Velteno.Utils;
 using Plugin.Permissions.Abstractions;
+using Permission = Plugin.Permissions.Abstractions.Permission;
+using PermissionStatus = Plugin.Permissions.Abstractions.PermissionStatus;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 

@@ -123,7 +123,7 @@ namespace Velteno.ViewModels
             {
                 // Runs only after the user confirms; cancelling leaves everything untouched.
                 var response = await ApiManager.Invoke($"{Constants.BASE_URL}/mazapi/v1/members/data/links/current/{customButton.id}", ApiType.Delete, typeof(string));
-                if (response.success)
+                if (response.Item2)
                 {
                     Device.BeginInvokeOnMainThread(async () =>
                     {

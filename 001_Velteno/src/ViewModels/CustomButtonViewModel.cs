@@ -7,7 +7,6 @@ using GalaSoft.MvvmLight;
 using GalaSoft.MvvmLight.Command;
 using GalaSoft.MvvmLight.Ioc;
 using Velteno.Models;
-using Velteno.Resources.Models;
 using Velteno.Resx;
 using Velteno.Services;
 using Velteno.Utils;

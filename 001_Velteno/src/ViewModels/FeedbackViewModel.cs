@@ -73,7 +73,7 @@ namespace Velteno.ViewModels
 					AppResources.MAKE_SELECTION, "", AppResources.Cancel, null, AppResources.Camera, AppResources.PhotoGallery, AppResources.Document);
 				if (selection == AppResources.Camera)
 				{
-					var file = await Utility.TakePhotAsync (fileSystem: true);
+					var file = await Utility.TakePhotAsync (showMessage: true);
 					if (file != null) {
 						var imagesource = ImageSource.FromStream (() => {
 							return file.GetStream ();
@@ -91,7 +91,7 @@ namespace Velteno.ViewModels
 				}
 				else if (selection == AppResources.PhotoGallery) {     
 
-					var file = await Utility.PickPhotoAsync (fileSystem: true);
+					var file = await Utility.PickPhotoAsync (showMessage: true);
 					if (file != null)
 					{
 						var imagesource = ImageSource.FromStream(() =>
@@ -112,7 +112,7 @@ namespace Velteno.ViewModels
 				}
 				else if (selection == AppResources.Document)
 				{
-					var file = await Utility.PickFileAsync (fileSystem: true);
+					var file = await Utility.PickFileAsync (showMessage: true);
 					if (file != null)
 					{
 						var filename2 = file.FileName;

@@ -30,24 +30,24 @@ namespace Velteno.ViewModels
         /// put back into the visible list.
         /// </summary>
         ObservableCollection<HealthHistoryCellModel> _familyHistoryAll { get; set; } = new ObservableCollection<HealthHistoryCellModel>{
-            new HealthHistoryCellModel("Heart Disease:", "","",track:1, placeholder:AppResources.WhichFamilyMemberWithPlural),
-            new HealthHistoryCellModel("Cancer:", "","",track:2, placeholder:AppResources.WhichFamilyMemberWithPlural),
-            new HealthHistoryCellModel("Diabetes:", "","",track:3, placeholder:AppResources.WhichFamilyMemberWithPlural),
-            new HealthHistoryCellModel("Stroke:", "","",track:4, placeholder:AppResources.WhichFamilyMemberWithPlural),
-            new HealthHistoryCellModel("High Blood Pressure:", "","",track:5, placeholder:AppResources.WhichFamilyMemberWithPlural),
-            new HealthHistoryCellModel("High Cholesterol:", "","",track:6, placeholder:AppResources.WhichFamilyMemberWithPlural),
+            new HealthHistoryCellModel("Heart Disease:", "","",recordId:1, placeHolder:AppResources.WhichFamilyMemberWithPlural),
+            new HealthHistoryCellModel("Cancer:", "","",recordId:2, placeHolder:AppResources.WhichFamilyMemberWithPlural),
+            new HealthHistoryCellModel("Diabetes:", "","",recordId:3, placeHolder:AppResources.WhichFamilyMemberWithPlural),
+            new HealthHistoryCellModel("Stroke:", "","",recordId:4, placeHolder:AppResources.WhichFamilyMemberWithPlural),
+            new HealthHistoryCellModel("High Blood Pressure:", "","",recordId:5, placeHolder:AppResources.WhichFamilyMemberWithPlural),
+            new HealthHistoryCellModel("High Cholesterol:", "","",recordId:6, placeHolder:AppResources.WhichFamilyMemberWithPlural),
         };
         /// <summary>
         /// Visible family rows; a row leaves this list once saved and comes back when its record is
         /// removed. Keep titles and track values matching the full list above.
         /// </summary>
         ObservableCollection<HealthHistoryCellModel> _familyHistory { get; set; } = new ObservableCollection<HealthHistoryCellModel>{
-            new HealthHistoryCellModel("Heart Disease:", "","",track:1, placeholder:AppResources.WhichFamilyMemberWithPlural),
-            new HealthHistoryCellModel("Cancer:", "","",track:2, placeholder:AppResources.WhichFamilyMemberWithPlural),
-            new HealthHistoryCellModel("Diabetes:", "","",track:3, placeholder:AppResources.WhichFamilyMemberWithPlural),
-            new HealthHistoryCellModel("Stroke:", "","",track:4, placeholder:AppResources.WhichFamilyMemberWithPlural),
-            new HealthHistoryCellModel("High Blood Pressure:", "","",track:5, placeholder:AppResources.WhichFamilyMemberWithPlural),
-            new HealthHistoryCellModel("High Cholesterol:", "","",track:6, placeholder:AppResources.WhichFamilyMemberWithPlural),
+            new HealthHistoryCellModel("Heart Disease:", "","",recordId:1, placeHolder:AppResources.WhichFamilyMemberWithPlural),
+            new HealthHistoryCellModel("Cancer:", "","",recordId:2, placeHolder:AppResources.WhichFamilyMemberWithPlural),
+            new HealthHistoryCellModel("Diabetes:", "","",recordId:3, placeHolder:AppResources.WhichFamilyMemberWithPlural),
+            new HealthHistoryCellModel("Stroke:", "","",recordId:4, placeHolder:AppResources.WhichFamilyMemberWithPlural),
+            new HealthHistoryCellModel("High Blood Pressure:", "","",recordId:5, placeHolder:AppResources.WhichFamilyMemberWithPlural),
+            new HealthHistoryCellModel("High Cholesterol:", "","",recordId:6, placeHolder:AppResources.WhichFamilyMemberWithPlural),
         };
 
         #endregion
@@ -59,22 +59,22 @@ namespace Velteno.ViewModels
         /// list, since restoring goes by Title.
         /// </summary>
         ObservableCollection<HealthHistoryCellModel> _socialHistoryAll { get; set; } = new ObservableCollection<HealthHistoryCellModel>{
-            new HealthHistoryCellModel("Relationship Status:", "","", track:1, placeholder:AppResources.Info),
-            new HealthHistoryCellModel("Pregnancies (Female Only):", "","", track:2, placeholder:AppResources.Info),
-            new HealthHistoryCellModel("Tobacco Use:", "","",track:3, placeholder:AppResources.Frequency),
-            new HealthHistoryCellModel("Alcohol Use:", "","",track:4, placeholder:AppResources.Frequency),
-            new HealthHistoryCellModel("Drug Use:", "","",track:5, placeholder:AppResources.Frequency),
+            new HealthHistoryCellModel("Relationship Status:", "","", recordId:1, placeHolder:AppResources.Info),
+            new HealthHistoryCellModel("Pregnancies (Female Only):", "","", recordId:2, placeHolder:AppResources.Info),
+            new HealthHistoryCellModel("Tobacco Use:", "","",recordId:3, placeHolder:AppResources.Frequency),
+            new HealthHistoryCellModel("Alcohol Use:", "","",recordId:4, placeHolder:AppResources.Frequency),
+            new HealthHistoryCellModel("Drug Use:", "","",recordId:5, placeHolder:AppResources.Frequency),
         };
         /// <summary>
         /// Visible social rows; the Info or Frequency placeholder also picks the prompt shown when
         /// the detail is empty.
         /// </summary>
         ObservableCollection<HealthHistoryCellModel> _socialHistory { get; set; } = new ObservableCollection<HealthHistoryCellModel>{
-            new HealthHistoryCellModel("Relationship Status:", "","", track:1, placeholder:AppResources.Info),
-            new HealthHistoryCellModel("Pregnancies (Female Only):", "","", track:2, placeholder:AppResources.Info),
-            new HealthHistoryCellModel("Tobacco Use:", "","",track:3, placeholder:AppResources.Frequency),
-            new HealthHistoryCellModel("Alcohol Use:", "","",track:4, placeholder:AppResources.Frequency),
-            new HealthHistoryCellModel("Drug Use:", "","",track:5, placeholder:AppResources.Frequency),
+            new HealthHistoryCellModel("Relationship Status:", "","", recordId:1, placeHolder:AppResources.Info),
+            new HealthHistoryCellModel("Pregnancies (Female Only):", "","", recordId:2, placeHolder:AppResources.Info),
+            new HealthHistoryCellModel("Tobacco Use:", "","",recordId:3, placeHolder:AppResources.Frequency),
+            new HealthHistoryCellModel("Alcohol Use:", "","",recordId:4, placeHolder:AppResources.Frequency),
+            new HealthHistoryCellModel("Drug Use:", "","",recordId:5, placeHolder:AppResources.Frequency),
         };
 
         #endregion
@@ -311,7 +311,7 @@ namespace Velteno.ViewModels
         /// </summary>
         public void AddCustomHistory()
         {
-            AddHistory(new HealthHistoryCellModel(CustomName, CustomDetail, "", track:6, ""));
+            AddHistory(new HealthHistoryCellModel(CustomName, CustomDetail, "", recordId:6, ""));
             CustomName = CustomDetail = string.Empty;
         }
 
@@ -368,12 +368,12 @@ namespace Velteno.ViewModels
         {
             var recordModelOutput = await AddRecordModel(record);
 
-            if (recordModelOutput.isSuccess)
+            if (recordModelOutput.Item2)
             {
                 Resources.Add(record);
                 History.Remove(record);
 
-                var recordModel = (HealthRecordModel)recordModelOutput.HealthRecordModel;
+                var recordModel = (HealthRecordModel)recordModelOutput.Item1;
                 // -1 marks a save result that came back without an id.
                 record.RecordId = recordModel.id ?? -1;
 

@@ -6,7 +6,6 @@ using Velteno.Models.PokitDok;
 using Velteno.Services;
 using Velteno.Utils;
 using Velteno.Views.General;
-using Velteno.Views.Home;
 using Velteno.Views.Profiles;
 using Xamarin.Forms;
 using System.Linq.Expressions;

@@ -15,6 +15,8 @@ using Velteno.Views.Insurance;
 using Velteno.Views.General;
 using Velteno.Models.FamilyMembers;
 using GalaSoft.MvvmLight.Ioc;
+using Network = Velteno.Models.Network;
+using Insurance = Velteno.Models.Insurance;
 
 namespace Velteno.ViewModels
 {

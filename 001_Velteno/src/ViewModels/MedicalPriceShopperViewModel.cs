@@ -371,7 +371,7 @@ namespace Velteno.ViewModels
                 IsBusy = true;
                 // Path order is code/zip/radius/100000. The whole URL is also the cache key, so
                 // each combination is cached separately.
-                String url = "https://prices.example/json_results/" + cptCode + "/" + zipCode + "/" + radius + "/100000";
+                String url = Constants.Server("https://prices.example/json_results/") + cptCode + "/" + zipCode + "/" + radius + "/100000";
                 var _keyToCache = ApiManager.GetCacheKey(url, "");
                 string cachedData = Barrel.Current.Get<string>(_keyToCache);
 

@@ -217,7 +217,7 @@ namespace Velteno.ViewModels
 
 
             // The list is reordered and redrawn only after a single item is marked read.
-            if (response.success && itemId != -1)
+            if (response.Item2 && itemId != -1)
             {
                 DataHolder.Instance.Messages = DataHolder.Instance.MessageDescending;
                 RefreshMessages();

@@ -108,9 +108,9 @@ namespace Velteno.ViewModels
                 return;
 
             var response = await ApiManager.InvokeCacheFirst(Constants.BASE_URL + "/mazapi/v1/values/states", ApiType.Get, typeof(List<State>), null, true, true, null, this);
-            if (response.success)
+            if (response.Item2)
             {
-                DataHolder.Instance.States = (List<State>)response.result;
+                DataHolder.Instance.States = (List<State>)response.Item1;
                 // Resets to index 0, the "no state" entry.
                 StateSelectedIndex = 0;
             }
@@ -122,9 +122,9 @@ namespace Velteno.ViewModels
         {
             // With no user id, -1 goes into the URL.
             var apiResponse = await ApiManager.InvokeCacheFirst(URLManager.GetProvidersUrl(User.id ?? -1), ApiType.Get, typeof(ObservableCollection<GetProvidersModel>), null, true, true, null, this);
-            if (apiResponse.success)
+            if (apiResponse.Item2)
             {
-                DataHolder.Instance.Providers = (ObservableCollection<GetProvidersModel>)apiResponse.result;
+                DataHolder.Instance.Providers = (ObservableCollection<GetProvidersModel>)apiResponse.Item1;
                 // The list height is derived from the provider count, so it is raised again after
                 // a load.
                 RaisePropertyChanged(() => ListHeight);

@@ -4,6 +4,7 @@ using Velteno.Utils;
 using Velteno.Resx;
 using Xamarin.Forms;
 using Plugin.Permissions.Abstractions;
+using Permission = Plugin.Permissions.Abstractions.Permission;
 using GalaSoft.MvvmLight.Ioc;
 using System.Collections.Generic;
 using System.Threading.Tasks;

@@ -28,7 +28,6 @@ using AppResources = Velteno.Resx.AppResources;
 using Xamarin.Essentials;
 using Acr.UserDialogs;
 using JWT;
-using Velteno.Models.PokitDok.Plans;
 
 namespace Velteno.ViewModels
 {
@@ -231,9 +230,9 @@ namespace Velteno.ViewModels
             IsBusy = true;
 
             var resultTuple = await ApiManager.InvokeCacheFirst(Constants.BASE_URL + "/mazapi/v1/values/states", ApiType.Get, typeof(List<State>), null, true, true, null, this, false);
-            if (resultTuple.isSuccess)
+            if (resultTuple.Item2)
             {
-                DataHolder.Instance.States = (List<State>)resultTuple.result;
+                DataHolder.Instance.States = (List<State>)resultTuple.Item1;
                 ProcessState();
             }
 
@@ -521,7 +520,7 @@ namespace Velteno.ViewModels
                     // instead. A null result ends the submit.
                     if (string.IsNullOrEmpty(ActivationCode))
                     {
-                        _code = await IAPUtility.GenerateSubscription();
+                        _code = await IAPUtility.GenerateSubscription(null, null);
                         if (_code == null)
                             return;
                     }
@@ -943,8 +942,8 @@ namespace Velteno.ViewModels
                     {
                         var result = await ApiManager.Invoke(URLManager.GetCurrentUserUrl(), ApiType.Get, typeof(FamilyMemberResponse), null, false, true, null, null, false);
 
-                        if (result.isSuccess)
-                            DataHolder.Instance.User = (FamilyMemberResponse)result.result;
+                        if (result.Item2)
+                            DataHolder.Instance.User = (FamilyMemberResponse)result.Item1;
                         else
                             DataHolder.Instance.User = response;
                     }

@@ -6,7 +6,6 @@ using System.Threading.Tasks;
 
 using Velteno.Resx;
 using Velteno.Services;
-using Velteno.Models.Launch;
 using Velteno.Utils;
 using Velteno.Views;
 

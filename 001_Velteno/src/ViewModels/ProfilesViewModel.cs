@@ -16,11 +16,8 @@ using Velteno.Controls;
 using Velteno.Models;
 using Velteno.Views.Profiles;
 using Velteno.Views.PAM;
-using Velteno.Models.Launch;
 using Xamarin.Essentials;
 using Newtonsoft.Json;
-using static Velteno.Models.ModifyFamilyResponse;
-using Velteno.Views.Common;
 
 namespace Velteno.ViewModels
 {
@@ -412,7 +409,7 @@ namespace Velteno.ViewModels
             }
             else
             {
-                var res = await ApiManager.InvokeCacheFirst(Constants.BASE_URL + "/mazapi/v1/values/relationships", ApiType.Get, typeof(List<Relationship>), null, show_loader: true, cache_first_mode: true, view_model: this, key_qualifier: null);
+                var res = await ApiManager.InvokeCacheFirst(Constants.BASE_URL + "/mazapi/v1/values/relationships", ApiType.Get, typeof(List<Relationship>), null, showProgress: true, viewModel: this);
 
                 if (res.Item2)
                 {
@@ -432,7 +429,7 @@ namespace Velteno.ViewModels
             }
             else
             {
-                var res = await ApiManager.InvokeCacheFirst(Constants.BASE_URL + "/mazapi/v1/values/states", ApiType.Get, typeof(List<State>), null, show_loader: true, cache_first_mode: true, view_model: this, key_qualifier: null);
+                var res = await ApiManager.InvokeCacheFirst(Constants.BASE_URL + "/mazapi/v1/values/states", ApiType.Get, typeof(List<State>), null, showProgress: true, viewModel: this);
 
                 if (res.Item2)
                 {
@@ -475,7 +472,7 @@ namespace Velteno.ViewModels
         {
             FamilyMemberResponse ep = (FamilyMemberResponse)User;
             string content = JsonConvert.SerializeObject(ep);
-            var res = await ApiManager.Invoke(string.Format("{0}/mazapi/v1/members/profile/reinvite/{1}", Constants.BASE_URL, User.id), ApiType.Put, typeof(FamilyMemberResponse), content, show_loader: true, queue: false);
+            var res = await ApiManager.Invoke(string.Format("{0}/mazapi/v1/members/profile/reinvite/{1}", Constants.BASE_URL, User.id), ApiType.Put, typeof(FamilyMemberResponse), content, showProgress: true);
 
             if (res.Item2)
             {

@@ -114,7 +114,7 @@ namespace Velteno.ViewModels
             // The skip value is the number of rows already shown, so each load-more call asks for
             // the next page of _limit rows; clearing Providers before calling resets paging to the
             // first page.
-            string urlString = $"https://npiregistry.cms.hhs.gov/api/?number=&first_name={FirstName}&last_name={LastName}&city={City}&state={State}&postal_code={Zip}&limit={_limit}&skip={Providers.Count}&version=2.1";
+            string urlString = Constants.Server($"https://npiregistry.cms.hhs.gov/api/?number=&first_name={FirstName}&last_name={LastName}&city={City}&state={State}&postal_code={Zip}&limit={_limit}&skip={Providers.Count}&version=2.1");
 
             var resp = await Task.Run(() => {
                 var basicCancellationSource = new CancellationTokenSource();

@@ -189,7 +189,7 @@ namespace Velteno.ViewModels
 			var searchEngineId = Constants.GOOGLE_ENGINES[SelectedEngineIndex, SelectedEngineChildIndex];
 			// The query is escaped so spaces, '&' and '#' stay inside the q parameter. A null
 			// query is sent as an empty one.
-			var url = "https://www.googleapis.com/customsearch/v1?key=" + Constants.GOOGLE_API_KEY + "&cx=" + searchEngineId + "&q=" + Uri.EscapeDataString(query ?? "");
+			var url = Constants.Server("https://www.googleapis.com/customsearch/v1?key=") + Constants.GOOGLE_API_KEY + "&cx=" + searchEngineId + "&q=" + Uri.EscapeDataString(query ?? "");
 			var client = new HttpClient();
 			var response = await client.GetAsync(url);
 			if (response.IsSuccessStatusCode)

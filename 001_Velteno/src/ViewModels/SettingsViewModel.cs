@@ -10,6 +10,7 @@ using Velteno.Resx;
 using Velteno.Services;
 using Velteno.Utils;
 using Plugin.Permissions.Abstractions;
+using Permission = Plugin.Permissions.Abstractions.Permission;
 using Xamarin.Forms;
 using Acr.UserDialogs;
 using Newtonsoft.Json;

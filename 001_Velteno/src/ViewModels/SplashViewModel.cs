@@ -3,7 +3,6 @@ using System.Windows.Input;
 using GalaSoft.MvvmLight;
 using GalaSoft.MvvmLight.Command;
 using Velteno.Models;
-using Velteno.Models.Calendar;
 using Velteno.Resx;
 using Velteno.Services;
 using Velteno.Utils;

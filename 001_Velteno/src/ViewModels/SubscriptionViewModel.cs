@@ -124,9 +124,9 @@ namespace Velteno.ViewModels
             // If the request fails, the subscriptions cached from the last successful load are
             // shown.
             var subscription = await ApiManager.Invoke(Constants.BASE_URL + "/mazapi/v2/subscription/user/current", ApiType.Get, typeof(List<Subscription>), null, false, true);
-            if (subscription.successful)
+            if (subscription.Item2)
             {
-                DataHolder.Instance.SubscriptionsForCurrentUser = (List<Subscription>)subscription.result;
+                DataHolder.Instance.SubscriptionsForCurrentUser = (List<Subscription>)subscription.Item1;
             }
             Subscriptions = DataHolder.Instance.SubscriptionsForCurrentUser;
         }
@@ -273,9 +273,9 @@ namespace Velteno.ViewModels
         private async Task<bool> LoadUser()
         {
             var response = await ApiManager.Invoke(URLManager.GetCurrentUserUrl(), ApiType.Get, typeof(FamilyMemberResponse),null,false,true);
-            if(response.successful)
+            if(response.Item2)
             {
-                FamilyMemberResponse profile = (FamilyMemberResponse)response.result;
+                FamilyMemberResponse profile = (FamilyMemberResponse)response.Item1;
                 // A missing or non-positive stored profile id means this is the first successful
                 // load on this device. The id is stored and the device is registered for
                 // notifications once.
@@ -299,7 +299,7 @@ namespace Velteno.ViewModels
                 RaisePropertyChanged(() => PlatformName);
                 RaisePropertyChanged(() => SubscriptionDetailsString);
             }
-            return response.successful;
+            return response.Item2;
         }
 
         /// <summary>

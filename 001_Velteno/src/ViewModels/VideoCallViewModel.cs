@@ -5,15 +5,12 @@ using Acr.UserDialogs;
 using GalaSoft.MvvmLight;
 using GalaSoft.MvvmLight.Command;
 using Velteno.Controls;
-using Velteno.Helpers;
 using Velteno.Models;
-using Velteno.Models.Response;
 using Velteno.Models.Twilio;
 using Velteno.Resx;
 using Velteno.Services;
 using Velteno.Utils;
 using Velteno.Views.Contact;
-using Velteno.Widgets;
 using Xamarin.Forms;
 
 namespace Velteno.ViewModels
@@ -83,7 +80,7 @@ namespace Velteno.ViewModels
             }
             AmazeCallManager.Instance.CallState.Physician = physician;
             AmazeCallManager.Instance.SetChannelandRoom(channelName, roomName);
-            AmazeCallManager.Instance.CallState.CommunicationMode = (int)AmazeCalling.VIDEO;
+            AmazeCallManager.Instance.CallState.CommunicationMode = COMMUNICATION_MODE.VIDEO_CALL;
             INCOMING_CALL_REQUEST = true;
         }
         /// <summary>
@@ -96,7 +93,7 @@ namespace Velteno.ViewModels
                 return;
             AmazeCallManager.Instance.CallState.Physician = physician;
             AmazeCallManager.Instance.SetChannelandRoom(channelName, roomName);
-            AmazeCallManager.Instance.CallState.CommunicationMode = isChat ? (int)AmazeCalling.CHAT : (int)AmazeCalling.VIDEO;
+            AmazeCallManager.Instance.CallState.CommunicationMode = isChat ? COMMUNICATION_MODE.CHAT : COMMUNICATION_MODE.VIDEO_CALL;
         }
         #endregion
         public bool IsAcceptCallEnable
@@ -126,7 +123,7 @@ namespace Velteno.ViewModels
             {
                 AmazeLogger.LogClick(MemberActions.ShowVideo, ScreenName.Calling);
                 // Phone calls have no video to show, so the tap is ignored.
-                if (AmazeCallManager.Instance.CallState.CommunicationMode == (int)AmazeCalling.PHONECALL) return;
+                if (AmazeCallManager.Instance.CallState.CommunicationMode == COMMUNICATION_MODE.PHONE_CALL) return;
                 if (AmazeCallManager.Instance.CallState.IsCommunicationModeChat)
                 {
                     // A chat-only call is upgraded only if the user confirms. Either way the view
@@ -150,7 +147,7 @@ namespace Velteno.ViewModels
                 AmazeLogger.LogClick(MemberActions.Cancel, ScreenName.Calling);
                 // A phone call is ended through the phone path. Otherwise, if a call target
                 // exists, the physician is told over the hub that the call was cancelled.
-                if (AmazeCallManager.Instance.CallState.CommunicationMode == (int)AmazeCalling.PHONECALL) 
+                if (AmazeCallManager.Instance.CallState.CommunicationMode == COMMUNICATION_MODE.PHONE_CALL) 
                     AmazeCallManager.Instance.FinishPhoneCall(true);
                 else if (AmazeCallManager.Instance.CallState.Physician != null)
                     HubManager.Instance.CancelCall(AmazeCallManager.Instance.CallState.Physician.userName);
@@ -217,7 +214,7 @@ namespace Velteno.ViewModels
             var res = await UserDialogs.Instance.ConfirmAsync(message, AppResources.Amaze, AppResources.Yes, AppResources.No);
             if (res)
             {
-                if (AmazeCallManager.Instance.CallState.CommunicationMode == (int)AmazeCalling.PHONECALL)
+                if (AmazeCallManager.Instance.CallState.CommunicationMode == COMMUNICATION_MODE.PHONE_CALL)
                 {
                     // IsCallInProgress is cleared here only on the phone path. FinishCall is left
                     // to handle the video and chat state.
@@ -288,7 +285,7 @@ namespace Velteno.ViewModels
             DisplayMessage = AppResources.SettingUpPhoneCallWaitDots;
             // The mode must be PHONECALL before ContinueToCommunication runs, so that it takes the
             // phone branch.
-            AmazeCallManager.Instance.CallState.CommunicationMode = (int)AmazeCalling.PHONECALL;
+            AmazeCallManager.Instance.CallState.CommunicationMode = COMMUNICATION_MODE.PHONE_CALL;
             await ApiManager.RefreshPhoneCallToken();
             ContinueToCommunication();
         }
@@ -394,7 +391,7 @@ namespace Velteno.ViewModels
         }
         private void ContinueToCommunication()
         {
-            if (AmazeCallManager.Instance.CallState.CommunicationMode == (int)AmazeCalling.PHONECALL)
+            if (AmazeCallManager.Instance.CallState.CommunicationMode == COMMUNICATION_MODE.PHONE_CALL)
             {
                 ShowCancelButton = true;
                 // Requires the phone token to exist in Application.Current.Properties. A missing

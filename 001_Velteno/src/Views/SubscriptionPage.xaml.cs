@@ -1,5 +1,6 @@
 using SlideOverKit;
 using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
 using Velteno.Resx;
 using Velteno.Utils;
 using Velteno.ViewModels;
@@ -9,6 +10,7 @@ using Velteno.UI;
 
 namespace Velteno.Views
 {
+    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class SubscriptionPage : BaseContentMenuPage
     {
         /// <summary>
@@ -51,10 +53,10 @@ namespace Velteno.Views
             return statesPicker;
         }
 
-        public void OnItemTapped(ListView sender, ItemTappedEventArgs e)
+        public void OnItemTapped(object sender, ItemTappedEventArgs e)
         {
             // Clearing the selection right after a tap lets the same plan row be tapped again.
-            sender.SelectedItem = null;
+            ((ListView)sender).SelectedItem = null;
         }
     }
 }

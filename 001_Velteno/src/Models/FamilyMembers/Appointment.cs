@@ -19,4 +19,6 @@ namespace Velteno.Models.FamilyMembers
         public string location { get; set; }
         public List<AppointmentReview> appointmentReview { get; set; }
     }
+
+    public class ProviderInfo { }
 }

@@ -9,4 +9,6 @@ namespace Velteno.Models.FamilyMembers {
         public string feedback { get; set; }
         public FromClass fromClass { get; set; }
     }
+
+    public class FromClass { }
 }

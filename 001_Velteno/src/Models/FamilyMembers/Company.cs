@@ -19,4 +19,7 @@ namespace Velteno.Models.FamilyMembers {
         public string u_ActivationCode { get; set; }
         public int? u_SubscriptionTypeId { get; set; }
     }
+
+    public class BillingAddress { }
+    public class BillingContact { }
 }

@@ -30,4 +30,6 @@ namespace Velteno.Models.FamilyMembers {
         public int id { get; set; }
         public string classTypeName { get; set; }
     }
+
+    public class Location { }
 }

@@ -14,4 +14,6 @@ namespace Velteno.Models.FamilyMembers {
         public string instructorName { get; set; }
         public List<Class> classes { get; set; }
     }
+
+    public class Class { }
 }

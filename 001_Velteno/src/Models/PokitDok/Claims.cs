@@ -340,6 +340,22 @@ namespace Velteno.Models.PokitDok {
         public List<string> service_type_codes { get; set; }
     }
 
+    public class Data {
+        public bool valid_request { get; set; }
+        public Summary summary { get; set; }
+        public Coverage coverage { get; set; }
+        public Pharmacy pharmacy { get; set; }
+    }
+
+    public class Deductible {
+        public string benefit_begin_date { get; set; }
+        public string benefit_end_date { get; set; }
+    }
+
+    public class Coinsurance { }
+    public class OutOfPocket { }
+    public class Plan { }
+
     public class EligibilityResponse {
         public Meta meta { get; set; }
         public Data data { get; set; }

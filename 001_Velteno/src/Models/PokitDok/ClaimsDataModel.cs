@@ -21,6 +21,12 @@ namespace Velteno.Models.PokitDok
         public string id { get; set; }
         public string organization_name { get; set; }
     }
+    public class Provider
+    {
+        public string first_name { get; set; }
+        public string last_name { get; set; }
+        public string npi { get; set; }
+    }
     public class Patient
     {
         public List<Claims> claims { get; set; }

@@ -11,6 +11,25 @@ namespace Velteno.Models.SearchEngine
 
     }
 
+    public class GoogleSearchResponse
+    {
+        public Queries queries { get; set; }
+        public Context context { get; set; }
+        public List<Item> items { get; set; }
+    }
+
+    public class Item
+    {
+        public string title { get; set; }
+        public string link { get; set; }
+        public string snippet { get; set; }
+        public Pagemap pagemap { get; set; }
+    }
+
+    public class Request { }
+    public class NextPage { }
+    public class CseThumbnail { }
+
     public class Queries
     {
         public List<Request> request { get; set; }

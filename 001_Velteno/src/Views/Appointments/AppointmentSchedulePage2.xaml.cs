@@ -51,11 +51,11 @@ namespace Velteno.Views.Appointments
         {
         }
 
-        public void OnReasonClicked(ListView sender, ItemTappedEventArgs e)
+        public void OnReasonClicked(object sender, ItemTappedEventArgs e)
         {
             // Clearing the selection stops a tapped reason row from staying highlighted and lets
             // the same row be tapped again.
-            sender.SelectedItem = null;
+            ((ListView)sender).SelectedItem = null;
         }
     }
 }

@@ -45,10 +45,10 @@ namespace Velteno.Views.Appointments
         {
         }
 
-        public void OnHelpClicked(ListView sender, ItemTappedEventArgs e)
+        public void OnHelpClicked(object sender, ItemTappedEventArgs e)
         {
             // Clearing the selection stops the tapped row staying highlighted.
-            sender.SelectedItem = null;
+            ((ListView)sender).SelectedItem = null;
         }
     }
 }

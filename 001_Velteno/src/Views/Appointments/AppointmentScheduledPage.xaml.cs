@@ -51,16 +51,16 @@ namespace Velteno.Views.Appointments
             _model.OnAmazeChecklistItemClicked(e.Item as string);
         }
 
-        public void OnReasonlistItemClicked(ListView sender, ItemTappedEventArgs e)
+        public void OnReasonlistItemClicked(object sender, ItemTappedEventArgs e)
         {
             // Clearing the selection lets the same row be tapped again and keeps rows from staying
             // highlighted; these lists are display-only.
-            sender.SelectedItem = null;
+            ((ListView)sender).SelectedItem = null;
         }
 
-        public void OnHelplistItemClicked(ListView sender, ItemTappedEventArgs e)
+        public void OnHelplistItemClicked(object sender, ItemTappedEventArgs e)
         {
-            sender.SelectedItem = null;
+            ((ListView)sender).SelectedItem = null;
         }
 
         public ListView GetReasonListView()

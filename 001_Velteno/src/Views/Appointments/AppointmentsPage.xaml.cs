@@ -41,11 +41,11 @@ namespace Velteno.Views.Appointments
             _model.OnAppearing();
         }
         
-        public void OnItemClicked(ListView sender, ItemTappedEventArgs e)
+        public void OnItemClicked(object sender, ItemTappedEventArgs e)
         {
             // Clearing the selection stops the tapped row staying highlighted and lets the same
             // row be tapped again, since selection only changes on a different item.
-            sender.SelectedItem = null;
+            ((ListView)sender).SelectedItem = null;
             // Items that are not AppointmentModel reach the view model as null.
             _model.OnItemClicked(e.Item as AppointmentModel);
         }

@@ -1,4 +1,5 @@
 using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
 
 using Velteno.Utils;
 using Velteno.ViewModels;
@@ -7,6 +8,7 @@ using GalaSoft.MvvmLight.Ioc;
 
 namespace Velteno.Views.Authentication
 {
+    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class IntroductionPage : ContentPage
     {
         /// <summary>

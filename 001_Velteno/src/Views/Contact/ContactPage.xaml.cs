@@ -32,9 +32,9 @@ namespace Velteno.Views.Contact {
             SlideMenu = new Views.SlideMenu.SlideMenuPage(this);
         }
 
-        public void OnResourceClicked(ListView sender, ItemTappedEventArgs e) {
+        public void OnResourceClicked(object sender, ItemTappedEventArgs e) {
             // Clearing the selection drops the highlight and lets the same row be tapped again.
-            sender.SelectedItem = null;
+            ((ListView)sender).SelectedItem = null;
             _model.OnItemClicked(e.Item as ContactCellModel);
         }
 
@@ -51,8 +51,8 @@ namespace Velteno.Views.Contact {
             _model.OnDisappearing();
         }
 
-        public void OnMessageClicked(ListView sender, ItemTappedEventArgs e) {
-            sender.SelectedItem = null;
+        public void OnMessageClicked(object sender, ItemTappedEventArgs e) {
+            ((ListView)sender).SelectedItem = null;
             _model.OnMessageClicked(e.Item as MessageModel);
         }
 

@@ -27,10 +27,10 @@ namespace Velteno.Views.HealthSummary
             _model.OnAppearing();
         }
 
-	    public void OnResourceClicked(ListView sender, ItemTappedEventArgs e)
+	    public void OnResourceClicked(object sender, ItemTappedEventArgs e)
 	    {
 		    // Clearing the selection keeps tapped rows from staying highlighted.
-		    sender.SelectedItem = null;
+		    ((ListView)sender).SelectedItem = null;
         }
 
 	    protected override bool OnBackButtonPressed()

@@ -26,7 +26,7 @@ namespace Velteno.Views.HealthSummary
         /// Clearing the selection stops the tapped row from staying highlighted and lets the same
         /// row raise ItemTapped again.
         /// </summary>
-        public void OnResourceClicked(ListView sender, ItemTappedEventArgs e)
+        public void OnResourceClicked(object sender, ItemTappedEventArgs e)
         {
             ((ListView)sender).SelectedItem = null;
         }

@@ -26,11 +26,11 @@ namespace Velteno.Views.HealthSummary
             SlideMenu = new SlideMenuPage(this);
         }
 
-        public void OnResourceClicked(ListView sender, ItemTappedEventArgs e)
+        public void OnResourceClicked(object sender, ItemTappedEventArgs e)
         {
             // Clearing the selection lets the same entry be tapped again; otherwise ListView keeps
             // it selected and a second tap on it does not open it.
-            sender.SelectedItem = null;
+            ((ListView)sender).SelectedItem = null;
             _model.OnItemClicked(e.Item as HealthSummaryCellModel);
         }
 

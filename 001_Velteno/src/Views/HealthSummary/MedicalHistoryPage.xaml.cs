@@ -1,4 +1,5 @@
 using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
 
 using GalaSoft.MvvmLight.Ioc;
 
@@ -10,6 +11,7 @@ using Velteno.UI;
 
 namespace Velteno.Views.HealthSummary
 {
+    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class HealthMedicalHistoryPage : ContentPage
     {
         private readonly HealthMedicalHistoryViewModel _model = SimpleIoc.Default.GetInstance<HealthMedicalHistoryViewModel>();
@@ -24,11 +26,11 @@ namespace Velteno.Views.HealthSummary
             _model.Page = this;
         }
 
-        public void OnResourceClicked(ListView sender, ItemTappedEventArgs e)
+        public void OnResourceClicked(object sender, ItemTappedEventArgs e)
         {
             // Clearing the selection lets the same row be tapped again and leaves no highlighted
             // row.
-            sender.SelectedItem = null;
+            ((ListView)sender).SelectedItem = null;
         }
 
         protected override void OnAppearing()

@@ -35,11 +35,11 @@ namespace Velteno.Views.Insurance
             _model.OnAppearing();
         }
 
-        public void OnItemClicked(ListView sender, ItemTappedEventArgs e)
+        public void OnItemClicked(object sender, ItemTappedEventArgs e)
         {
             // Clearing the selection after a tap lets the same row be tapped again and keeps it
             // from staying highlighted, since the list is only for display.
-            sender.SelectedItem = null;
+            ((ListView)sender).SelectedItem = null;
         }
     }
 }

@@ -2,9 +2,11 @@ using Velteno.Utils;
 using Velteno.ViewModels;
 using GalaSoft.MvvmLight.Ioc;
 using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
 
 namespace Velteno.Views.Insurance
 {
+    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class ClaimDetailPage : ContentPage
     {
         /// <summary>

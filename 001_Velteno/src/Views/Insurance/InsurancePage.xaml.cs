@@ -8,6 +8,7 @@ using Xamarin.Forms.Xaml;
 
 namespace Velteno.Views.Insurance
 {
+    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class InsurancePage : BaseContentMenuPage
     {
         private readonly InsuranceViewModel _model = SimpleIoc.Default.GetInstance<InsuranceViewModel>();
@@ -28,6 +29,13 @@ namespace Velteno.Views.Insurance
             actionBar.BindingContext = _model;
 
             SlideMenu = new Views.SlideMenu.SlideMenuPage(this);
+        }
+
+        /// <summary>
+        /// Chains to the parameterless constructor so the XAML layout is always loaded.
+        /// </summary>
+        public InsurancePage(InsuranceViewModel viewModel) : this()
+        {
         }
 
         protected override void OnAppearing()

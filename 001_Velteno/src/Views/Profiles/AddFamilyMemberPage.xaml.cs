@@ -7,6 +7,7 @@ using GalaSoft.MvvmLight.Ioc;
 
 namespace Velteno.Views.Profiles
 {
+	[XamlCompilation(XamlCompilationOptions.Compile)]
 	public partial class AddFamilyMemberPage : ContentPage
 	{
 

@@ -11,6 +11,8 @@ namespace Velteno.Views.Profiles
         {
             private const string ModelReferenceName = "editProfileModel";
 
+            internal object[] parentValues;
+
             internal object LoadDataTemplate()
             {
                 var viewCell = new ViewCell();

@@ -18,6 +18,7 @@ namespace Velteno.Views.Profiles
             // is shown.
             NavigationPage.SetHasNavigationBar(this, false);
             InitializeComponent();
+            InsuranceListView.ItemTemplate = new DataTemplate(new ar { parentValues = new object[] { this } }.LoadDataTemplate);
             // The model keeps a reference back to this page so it can reach the pickers and
             // insurance list through the getters below.
             _model.profilePage = this;
@@ -122,11 +123,11 @@ namespace Velteno.Views.Profiles
             return InsuranceListView;
         }
 
-        public void OnMemberClicked(ListView sender, ItemTappedEventArgs e)
+        public void OnMemberClicked(object sender, ItemTappedEventArgs e)
         {
             // Clearing the selection keeps the tapped row from staying highlighted and lets the
             // same row be tapped again.
-            sender.SelectedItem = null;
+            ((ListView)sender).SelectedItem = null;
         }
 
     }

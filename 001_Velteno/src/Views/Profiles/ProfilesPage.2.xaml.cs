@@ -13,9 +13,11 @@ using static Velteno.Utils.Constants;
 
 namespace Velteno.Views.Profiles
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class ProfilesPage : Velteno.UI.BaseContentMenuPage
     {
+        private ActionBar actionBar;
+        private ProfilesPage profileViewModel;
+
         /// <summary>
         /// Builds the page in code: it registers the page and the action bar as named elements,
         /// then stacks the header image under the grid in an AbsoluteLayout. The details grid's row
@@ -245,7 +247,7 @@ namespace Velteno.Views.Profiles
             };
             insuranceList.SetBinding(HeightRequestProperty, "ListHeight");
             insuranceList.SetBinding(ListView.ItemsSourceProperty, "User.userInsurance");
-            insuranceList.ItemTemplate = new DataTemplate(LoadInsuranceTemplate);
+            insuranceList.ItemTemplate = new DataTemplate(CreateInsuranceCell);
             contentStack.Children.Add(insuranceList);
 
             var addFamilyMemberButton = CreateActionButton("AddFamilyMember");

@@ -7,7 +7,6 @@ using Xamarin.Forms.Xaml;
 
 namespace Velteno.Views.Profiles
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class ProfilesPage : BaseContentMenuPage
     {
         private ViewCell CreateInsuranceCell()
@@ -121,14 +120,6 @@ namespace Velteno.Views.Profiles
             Grid.SetColumn(separator, 0);
             Grid.SetColumnSpan(separator, 2);
             grid.Children.Add(separator);
-        }
-
-        private static BindingBase Translate(string key)
-        {
-            var extension = new TranslateExtension { Text = key };
-            // ProvideValue is called with a null service provider, so the extension must not need
-            // one to build its binding.
-            return ((IMarkupExtension<BindingBase>)extension).ProvideValue(null);
         }
     }
 }

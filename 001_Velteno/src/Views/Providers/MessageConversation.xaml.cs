@@ -48,12 +48,12 @@ namespace Velteno.Views.Providers
             _model.DeleteCommand.Execute(null);
         }
 
-        public void OnItemTapped(ListView sender, ItemTappedEventArgs e)
+        public void OnItemTapped(object sender, ItemTappedEventArgs e)
         {
             MessageConversationModel item = e.Item as MessageConversationModel;
             // Clear the selection first so tapping the same message again raises ItemTapped; item
             // is null if the row is not a MessageConversationModel.
-            sender.SelectedItem = null;
+            ((ListView)sender).SelectedItem = null;
             _model.OnMessageClicked(item);
         }
     }

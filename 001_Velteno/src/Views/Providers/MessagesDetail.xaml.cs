@@ -39,14 +39,14 @@ namespace Velteno.Views.Providers
             MessagesListView.ScrollTo(_model.currentMessageModel,ScrollToPosition.Center,true);
         }
 
-        public void OnItemTapped(ListView sender, ItemTappedEventArgs e)
+        public void OnItemTapped(object sender, ItemTappedEventArgs e)
         {
 
             var listItem = e.Item as MessageModel;
 
             // Clearing the selection lets the same message be tapped again and avoids a lingering
             // highlight.
-            sender.SelectedItem = null;
+            ((ListView)sender).SelectedItem = null;
 
             _model.OnMessageClicked(listItem, false);
 

@@ -53,11 +53,11 @@ namespace Velteno.Views.Providers
             return statesPicker;
         }
 
-        public void OnItemTapped(ListView sender, ItemTappedEventArgs e)
+        public void OnItemTapped(object sender, ItemTappedEventArgs e)
         {
             // Clearing the selection lets the same provider be tapped again and raise ItemTapped
             // once more.
-            sender.SelectedItem = null;
+            ((ListView)sender).SelectedItem = null;
             _model.OnItemClicked(e.Item as GetProvidersModel);
         }
     }

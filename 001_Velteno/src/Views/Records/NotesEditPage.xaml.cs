@@ -4,7 +4,6 @@ using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using Velteno.UI;
 using GalaSoft.MvvmLight.Ioc;
-using Velteno.ViewModels.Records;
 using Velteno.Utils;
 
 namespace Velteno.Views.Records

@@ -30,10 +30,10 @@ namespace Velteno.Views.Records
             AmazeLogger.LogScreenVisit(ScreenName.AddNote);
         }
 
-        public void OnNoteClicked(ListView sender, ItemTappedEventArgs e)
+        public void OnNoteClicked(object sender, ItemTappedEventArgs e)
         {
             // Clearing the selection drops the highlight and lets the same note be tapped again.
-            sender.SelectedItem = null;
+            ((ListView)sender).SelectedItem = null;
             // Passes null when the tapped item is not a Resource.
             _model.OnNoteClicked(e.Item as Resource);
         }

@@ -33,11 +33,11 @@ namespace Velteno.Views.Resources
             actionBar.BindingContext = _model;
         }
 
-        public void OnItemClicked(ListView sender, ItemTappedEventArgs e)
+        public void OnItemClicked(object sender, ItemTappedEventArgs e)
         {
             // Clearing the selection lets the same row be tapped again; otherwise the highlight
             // stays and a repeat tap may not register.
-            sender.SelectedItem = null;
+            ((ListView)sender).SelectedItem = null;
             _model.OnItemClicked(e.Item as CustomButton);
         }
 

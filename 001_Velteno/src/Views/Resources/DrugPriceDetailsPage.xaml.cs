@@ -3,9 +3,11 @@ using Velteno.UI;
 using Velteno.Utils;
 using Velteno.ViewModels;
 using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
 
 namespace Velteno.Views.Resources
 {
+    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class DrugPriceDetailsPage : ContentPage
     {
         public DrugPriceDetailsPage()
@@ -51,7 +53,7 @@ namespace Velteno.Views.Resources
             return true;
         }
 
-        public void OnItemTapped(ListView sender, ItemTappedEventArgs e) { }
+        public void OnItemTapped(object sender, ItemTappedEventArgs e) { }
 
 
         public DropDownPicker GetStrengthPicker()

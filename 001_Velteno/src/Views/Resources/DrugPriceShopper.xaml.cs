@@ -50,10 +50,10 @@ namespace Velteno.Views.Resources
             return true;
         }
 
-        public void OnItemTapped(ListView sender, ItemTappedEventArgs e)
+        public void OnItemTapped(object sender, ItemTappedEventArgs e)
         {
             // The cast assumes every row in CPTList is a string.
-            var item = (string)sender.SelectedItem;
+            var item = (string)((ListView)sender).SelectedItem;
 
             _model.OnDrugSelected(item);
         }

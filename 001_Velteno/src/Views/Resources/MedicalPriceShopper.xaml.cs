@@ -44,10 +44,10 @@ namespace Velteno.Views.Resources
             return true;
         }
 
-        void OnItemTapped(ListView sender, ItemTappedEventArgs e)
+        void OnItemTapped(object sender, ItemTappedEventArgs e)
         {
             // Clearing the selection lets the same row be tapped again and removes the highlight.
-            sender.SelectedItem = null;
+            ((ListView)sender).SelectedItem = null;
         }
 
     }

@@ -1,7 +1,6 @@
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using Velteno.ViewModels;
-using Velteno.Models.Search;
 using Velteno.Utils;
 using Velteno.UI;
 using Velteno.Models;
@@ -68,25 +67,25 @@ namespace Velteno.Views.Resources
             return true;
         }
 
-        public void OnItemTapped(ListView sender, ItemTappedEventArgs e)
+        public void OnItemTapped(object sender, ItemTappedEventArgs e)
         {
             // Clearing the selection leaves no row highlighted and lets the same row raise a tap
             // again.
-            sender.SelectedItem = null;
+            ((ListView)sender).SelectedItem = null;
             // The boolean tells the view model whether the tap came from search results or from
             // earlier searches.
             _model.OnSearchItemClicked(e.Item as Velteno.Models.SearchEngine.Item, true);
         }
 
-        public void OnHistorySearchItemTapped(ListView sender, ItemTappedEventArgs e)
+        public void OnHistorySearchItemTapped(object sender, ItemTappedEventArgs e)
         {
-            sender.SelectedItem = null;
+            ((ListView)sender).SelectedItem = null;
             _model.OnSearchItemClicked(e.Item as Velteno.Models.SearchEngine.Item, false);
         }
 
-        public void OnHistoryItemTapped(ListView sender, ItemTappedEventArgs e)
+        public void OnHistoryItemTapped(object sender, ItemTappedEventArgs e)
         {
-            sender.SelectedItem = null;
+            ((ListView)sender).SelectedItem = null;
             _model.OnHistoryItemClicked(e.Item as SearchHistory);
         }
     }

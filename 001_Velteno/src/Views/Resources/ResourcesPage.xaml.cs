@@ -29,11 +29,11 @@ namespace Velteno.Views.Resources
             SlideMenu = new SlideMenuPage(this);
         }
 
-        public void OnResourceClicked(ListView sender, ItemTappedEventArgs e)
+        public void OnResourceClicked(object sender, ItemTappedEventArgs e)
         {
             // Clearing the selection lets the same entry be tapped again and keeps no row
             // highlighted after opening it.
-            sender.SelectedItem = null;
+            ((ListView)sender).SelectedItem = null;
             _model.OnResourceClicked(e.Item as Models.FormattedResource);
         }
 

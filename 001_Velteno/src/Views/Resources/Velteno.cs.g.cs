@@ -6,6 +6,10 @@ namespace Velteno.Views.Resources
 {
     public partial class ResearchToolsPage : ContentPage
     {
+        private Velteno.UI.ActionBar actionBar;
+        private Velteno.UI.DropDownPicker enginesPicker;
+        private Velteno.UI.DropDownPicker enginesChildPicker;
+
         private void InitializeComponent()
         {
             BindingBase Translate(string key) =>
@@ -367,7 +371,7 @@ namespace Velteno.Views.Resources
             };
             resultsList.ItemTapped += OnItemTapped;
             resultsList.SetBinding(ListView.ItemsSourceProperty, "Results");
-            resultsList.ItemTemplate = new DataTemplate(typeof(Velteno.UI.ResultsScreenCell));
+            resultsList.ItemTemplate = new DataTemplate(CreateResultCell);
             resultsLayout.Children.Add(resultsList);
 
             searchPanel.Children.Add(resultsLayout);
@@ -404,7 +408,7 @@ namespace Velteno.Views.Resources
             };
             historyList.ItemTapped += OnHistoryItemTapped;
             historyList.SetBinding(ListView.ItemsSourceProperty, "History");
-            historyList.ItemTemplate = new DataTemplate(typeof(Velteno.UI.HistoryScreenCell));
+            historyList.ItemTemplate = new DataTemplate(CreateHistoryCell);
             historyListLayout.Children.Add(historyList);
 
             var clearHistoryButton = new Velteno.UI.ExtendedButton
@@ -458,7 +462,7 @@ namespace Velteno.Views.Resources
             };
             historyResultsList.ItemTapped += OnHistorySearchItemTapped;
             historyResultsList.SetBinding(ListView.ItemsSourceProperty, "HistoryResults");
-            historyResultsList.ItemTemplate = new DataTemplate(typeof(Velteno.UI.ResultsScreenCell));
+            historyResultsList.ItemTemplate = new DataTemplate(CreateResultCell);
             historyResultsLayout.Children.Add(historyResultsList);
 
             historyPanel.Children.Add(historyResultsLayout);

@@ -40,11 +40,11 @@ namespace Velteno.Views.Resources
 
 		}
 
-		public void OnToolClicked(ListView sender, ItemTappedEventArgs e)
+		public void OnToolClicked(object sender, ItemTappedEventArgs e)
 		{
 			// Clearing the selection lets the same tool be tapped again and fire ItemTapped, and
 			// leaves no row highlighted.
-			sender.SelectedItem = null;
+			((ListView)sender).SelectedItem = null;
 			// Items are expected to be strings; any other item type reaches the view model as
 			// null.
 			_model.OnToolClicked(e.Item as string);

@@ -1,0 +1,14 @@
+using Xamarin.Forms;
+
+namespace Velteno.UI
+{
+    /// <summary>
+    /// Inherits all Entry behaviour unchanged; a separate type lets renderers style it.
+    /// </summary>
+    public class EntryBorderless : Entry
+    {
+        public EntryBorderless() : base()
+        {
+        }
+    }
+}

@@ -1160,7 +1160,7 @@ namespace Com.Dratefen.Wps {
 
 		// Metadata.xml XPath constructor reference: path="/api/package[@name='com.dratefen.wps']/class[@name='WPSLocation']/constructor[@name='WPSLocation' and count(parameter)=0]"
 		[Register (".ctor", "()V", "")]
-		protected WPSLocation () : base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
+		protected unsafe WPSLocation () : base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
 		{
 			// Handle is already non-zero only when the Java object exists first and the runtime is
 			// running this constructor to attach the managed peer to it. Creating a second Java

@@ -6,7 +6,6 @@ using Java.Interop;
 namespace Com.Google.Common.Geometry
 {
 	// Metadata.xml XPath class reference: path="/api/package[@name='com.google.common.geometry']/class[@name='S2Polyline']"
-	[global::Android.Runtime.Register ("com/google/common/geometry/S2Polyline", DoNotGenerateAcw=true)]
 	public sealed partial class S2Polyline : global::Java.Lang.Object, global::Com.Google.Common.Geometry.IS2Region {
 
 		/// <summary>

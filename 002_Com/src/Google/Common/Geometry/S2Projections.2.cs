@@ -6,7 +6,6 @@ using Java.Interop;
 namespace Com.Google.Common.Geometry
 {
 	// Metadata.xml XPath class reference: path="/api/package[@name='com.google.common.geometry']/class[@name='S2Projections']"
-	[global::Android.Runtime.Register ("com/google/common/geometry/S2Projections", DoNotGenerateAcw=true)]
 	public sealed partial class S2Projections : global::Java.Lang.Object {
 
 		/// <summary>

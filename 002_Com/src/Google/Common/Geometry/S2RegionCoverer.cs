@@ -281,7 +281,7 @@ public sealed class S2RegionCoverer : Java.Lang.Object
 		{
 			QueueEntriesComparator left = lhs as QueueEntriesComparator;
 			QueueEntriesComparator right = rhs as QueueEntriesComparator;
-			return Compare (left, right);
+			return left == right ? 0 : left == null ? -1 : right == null ? 1 : left.Handle.CompareTo (right.Handle);
 		}
 
 		public QueueEntriesComparator ()

@@ -7,7 +7,7 @@ namespace Bralatia.Webrtc
 	[Register ("bralatia/webrtc/Loggable", "", "Bralatia.Webrtc.ILoggableInvoker")]
 	public interface ILoggable : IJavaObject {
 		/// <java-name>onLogMessage</java-name>
-		[Register ("onLogMessage", "(Ljava/lang/String;Ltvo/webrtc/Logging$Severity;Ljava/lang/String;)V", "GetOnLogMessage_Ljava_lang_String_Ltvo_webrtc_Logging_Severity_Ljava_lang_String_Handler:Bralatia.Webrtc.ILoggableInvoker, Twilio.Voice.Android")]
+		[Register ("onLogMessage", "(Ljava/lang/String;Lbralatia/webrtc/Logging$Severity;Ljava/lang/String;)V", "GetOnLogMessage_Ljava_lang_String_Lbralatia_webrtc_Logging_Severity_Ljava_lang_String_Handler:Bralatia.Webrtc.ILoggableInvoker, Twilio.Voice.Android")]
 		void OnLogMessage (string p0, Logging.Severity p1, string p2);
 
 	}

@@ -483,4 +483,105 @@ namespace Com.Twilio.Chat
       return value.OnAddedToChannelNotificationHandler == null && value.OnChannelAddedHandler == null && value.OnChannelDeletedHandler == null && value.OnChannelInvitedHandler == null && value.OnChannelJoinedHandler == null && value.OnChannelSynchronizationChangeHandler == null && value.OnChannelUpdatedHandler == null && value.OnClientSynchronizationHandler == null && value.OnConnectionStateChangeHandler == null && value.OnErrorHandler == null && value.OnInvitedToChannelNotificationHandler == null && value.OnNewMessageNotificationHandler == null && value.OnNotificationFailedHandler == null && value.OnNotificationSubscribedHandler == null && value.OnRemovedFromChannelNotificationHandler == null && value.OnTokenAboutToExpireHandler == null && value.OnTokenExpiredHandler == null && value.OnUserSubscribedHandler == null && value.OnUserUnsubscribedHandler == null && value.OnUserUpdatedHandler == null;
     }
 	}
+
+	// Metadata.xml XPath class reference: path="/api/package[@name='com.twilio.chat']/class[@name='ChatClient']"
+	[global::Android.Runtime.Register ("com/twilio/chat/ChatClient", DoNotGenerateAcw=true)]
+	public partial class ChatClient : global::Java.Lang.Object {
+
+		// Metadata.xml XPath class reference: path="/api/package[@name='com.twilio.chat']/class[@name='ChatClient.ConnectionState']"
+		[global::Android.Runtime.Register ("com/twilio/chat/ChatClient$ConnectionState", DoNotGenerateAcw=true)]
+		public sealed class ClientConnectionState : global::Java.Lang.Enum {
+
+			// Metadata.xml XPath field reference: path="/api/package[@name='com.twilio.chat']/class[@name='ChatClient.ConnectionState']/field[@name='CONNECTED']"
+			[Register ("CONNECTED")]
+			public static global::Com.Twilio.Chat.ChatClient.ClientConnectionState Connected {
+				get {
+					const string __id = "CONNECTED.Lcom/twilio/chat/ChatClient$ConnectionState;";
+					var __v = _members.StaticFields.GetObjectValue (__id);
+					return global::Java.Lang.Object.GetObject<global::Com.Twilio.Chat.ChatClient.ClientConnectionState> (__v.Handle, JniHandleOwnership.TransferLocalRef);
+				}
+			}
+
+			static readonly global::Java.Interop.JniPeerMembers _members = new XAPeerMembers ("com/twilio/chat/ChatClient$ConnectionState", typeof (ClientConnectionState));
+
+			internal static new IntPtr class_ref {
+				get {
+					return _members.JniPeerType.PeerReference.Handle;
+				}
+			}
+
+			public override global::Java.Interop.JniPeerMembers JniPeerMembers {
+				get { return _members; }
+			}
+
+			protected override IntPtr ThresholdClass {
+				get { return _members.JniPeerType.PeerReference.Handle; }
+			}
+
+			protected override global::System.Type ThresholdType {
+				get { return _members.ManagedPeerType; }
+			}
+
+			internal ClientConnectionState (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) {}
+		}
+
+		// Metadata.xml XPath class reference: path="/api/package[@name='com.twilio.chat']/class[@name='ChatClient.SynchronizationStatus']"
+		[global::Android.Runtime.Register ("com/twilio/chat/ChatClient$SynchronizationStatus", DoNotGenerateAcw=true)]
+		public sealed class SynchronizationStatus : global::Java.Lang.Enum {
+
+			// Metadata.xml XPath field reference: path="/api/package[@name='com.twilio.chat']/class[@name='ChatClient.SynchronizationStatus']/field[@name='COMPLETED']"
+			[Register ("COMPLETED")]
+			public static global::Com.Twilio.Chat.ChatClient.SynchronizationStatus Completed {
+				get {
+					const string __id = "COMPLETED.Lcom/twilio/chat/ChatClient$SynchronizationStatus;";
+					var __v = _members.StaticFields.GetObjectValue (__id);
+					return global::Java.Lang.Object.GetObject<global::Com.Twilio.Chat.ChatClient.SynchronizationStatus> (__v.Handle, JniHandleOwnership.TransferLocalRef);
+				}
+			}
+
+			static readonly global::Java.Interop.JniPeerMembers _members = new XAPeerMembers ("com/twilio/chat/ChatClient$SynchronizationStatus", typeof (SynchronizationStatus));
+
+			internal static new IntPtr class_ref {
+				get {
+					return _members.JniPeerType.PeerReference.Handle;
+				}
+			}
+
+			public override global::Java.Interop.JniPeerMembers JniPeerMembers {
+				get { return _members; }
+			}
+
+			protected override IntPtr ThresholdClass {
+				get { return _members.JniPeerType.PeerReference.Handle; }
+			}
+
+			protected override global::System.Type ThresholdType {
+				get { return _members.ManagedPeerType; }
+			}
+
+			internal SynchronizationStatus (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) {}
+		}
+
+		static readonly global::Java.Interop.JniPeerMembers _members = new XAPeerMembers ("com/twilio/chat/ChatClient", typeof (ChatClient));
+
+		internal static new IntPtr class_ref {
+			get {
+				return _members.JniPeerType.PeerReference.Handle;
+			}
+		}
+
+		public override global::Java.Interop.JniPeerMembers JniPeerMembers {
+			get { return _members; }
+		}
+
+		protected override IntPtr ThresholdClass {
+			get { return _members.JniPeerType.PeerReference.Handle; }
+		}
+
+		protected override global::System.Type ThresholdType {
+			get { return _members.ManagedPeerType; }
+		}
+
+		protected ChatClient (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) {}
+	}
 }

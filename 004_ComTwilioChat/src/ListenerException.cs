@@ -49,7 +49,7 @@ namespace Com.Twilio.Chat {
 
 			var __args = stackalloc JniArgumentValue [1];
 			// A null cause is passed to the Java constructor as a null reference.
-			__args [0] = new JniArgumentValue ((t == null) ? IntPtr.Zero : ((global::Java.Lang.Object) t).Handle);
+			__args [0] = new JniArgumentValue ((t == null) ? IntPtr.Zero : t.Handle);
 			var __o = _members.InstanceMethods.StartCreateInstance ("(Ljava/lang/Throwable;)V", GetType (), __args);
 			// Binds the new local reference to this peer before FinishCreateInstance runs the Java
 			// constructor, so callbacks during construction resolve to this object.

@@ -1,0 +1,70 @@
+using System;
+using Android.Runtime;
+using Java.Interop;
+
+namespace Com.Twilio.Chat {
+
+	// Metadata.xml XPath class reference: path="/api/package[@name='com.twilio.chat']/class[@name='Member']"
+	[global::Android.Runtime.Register ("com/twilio/chat/Member", DoNotGenerateAcw=true)]
+	public sealed class Member : global::Java.Lang.Object {
+
+		// Metadata.xml XPath class reference: path="/api/package[@name='com.twilio.chat']/class[@name='Member.UpdateReason']"
+		[global::Android.Runtime.Register ("com/twilio/chat/Member$UpdateReason", DoNotGenerateAcw=true)]
+		public sealed class UpdateReason : global::Java.Lang.Enum {
+
+			// Metadata.xml XPath field reference: path="/api/package[@name='com.twilio.chat']/class[@name='Member.UpdateReason']/field[@name='ATTRIBUTES']"
+			[Register ("ATTRIBUTES")]
+			public static global::Com.Twilio.Chat.Member.UpdateReason Attributes {
+				get {
+					const string __id = "ATTRIBUTES.Lcom/twilio/chat/Member$UpdateReason;";
+					var __v = _members.StaticFields.GetObjectValue (__id);
+					return global::Java.Lang.Object.GetObject<global::Com.Twilio.Chat.Member.UpdateReason> (__v.Handle, JniHandleOwnership.TransferLocalRef);
+				}
+			}
+
+			static readonly JniPeerMembers _members = new XAPeerMembers ("com/twilio/chat/Member$UpdateReason", typeof (UpdateReason));
+
+			internal static new IntPtr class_ref {
+				get {
+					return _members.JniPeerType.PeerReference.Handle;
+				}
+			}
+
+			public override global::Java.Interop.JniPeerMembers JniPeerMembers {
+				get { return _members; }
+			}
+
+			protected override IntPtr ThresholdClass {
+				get { return _members.JniPeerType.PeerReference.Handle; }
+			}
+
+			protected override global::System.Type ThresholdType {
+				get { return _members.ManagedPeerType; }
+			}
+
+			internal UpdateReason (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) {}
+		}
+
+		static readonly JniPeerMembers _members = new XAPeerMembers ("com/twilio/chat/Member", typeof (Member));
+
+		internal static new IntPtr class_ref {
+			get {
+				return _members.JniPeerType.PeerReference.Handle;
+			}
+		}
+
+		public override global::Java.Interop.JniPeerMembers JniPeerMembers {
+			get { return _members; }
+		}
+
+		protected override IntPtr ThresholdClass {
+			get { return _members.JniPeerType.PeerReference.Handle; }
+		}
+
+		protected override global::System.Type ThresholdType {
+			get { return _members.ManagedPeerType; }
+		}
+
+		internal Member (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) {}
+	}
+}

@@ -192,9 +192,9 @@ namespace Velteno.Tests
 			using var log = JavaSide.Record ();
 			var context = new PhoneContext ();
 
-			Assert.Null (Utils.DeviceName);
-			Assert.Null (Utils.GetAppVersion (context));
-			Assert.Null (Utils.ToMap (FromJava<Org.Json.JSONObject> ("org/json/JSONObject")));
+			Assert.Null (Com.Twilio.Chat.Internal.Utils.DeviceName);
+			Assert.Null (Com.Twilio.Chat.Internal.Utils.GetAppVersion (context));
+			Assert.Null (Com.Twilio.Chat.Internal.Utils.ToMap (FromJava<Org.Json.JSONObject> ("org/json/JSONObject")));
 			Assert.Equal (new [] { "getDeviceName", "getAppVersion", "toMap" }, log.Calls.Select (c => c.Name));
 			Assert.All (log.Calls, c => Assert.Equal ("static", c.Kind));
 			Assert.Same (context, Call (log, "getAppVersion").Arguments [0]);

@@ -1,0 +1,37 @@
+using System;
+using Handset;
+using Velteno.Controls;
+using Xamarin.Forms;
+
+namespace Velteno.Start
+{
+    /// <summary>
+    /// The app's start, as its Android head does it: the phone comes up, the app's platform services are handed over,
+    /// the app is loaded and started (with the link it was opened by, if any), and the screen runs until quit.
+    /// </summary>
+    public static class Program
+    {
+        public static int Main(string[] args)
+        {
+            var link = args.Length > 0 ? args[0] : null;
+            var phone = new Phone();
+            var app = Launch(phone, link);
+            phone.Screen.RunConsole(Console.In, Console.Out, Console.IsInputRedirected);
+            app.SendSleep();
+            return 0;
+        }
+
+        /// <summary>Brings up the phone and the app on it; the calling thread becomes the main thread.</summary>
+        public static App Launch(Phone phone, string link = null)
+        {
+            phone.Start();
+            DependencyService.RegisterSingleton<IAmazeLannolia>(new AmazeLannolia());
+
+            var app = new App(link);
+            phone.Load(app);
+            if (Uri.TryCreate(link, UriKind.Absolute, out var uri))
+                app.SendOnAppLinkRequestReceived(uri);
+            return app;
+        }
+    }
+}

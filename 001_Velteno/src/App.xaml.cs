@@ -88,6 +88,7 @@ namespace Velteno
                 hub.MakeConnectionWithHub();
 
                 ApiManager.RegisterDeviceForNotification(true);
+                DataHolder.Instance.amazeActions = JsonConvert.DeserializeObject<Models.AmazeActions>(AmazeDefaults.GetString(Constants.KEY_CONFIGURATIONS) ?? "") ?? DataHolder.Instance.amazeActions;
 
                 LoggedIn(false);
 
@@ -446,7 +447,6 @@ namespace Velteno
         {
             Barrel.Current.EmptyAll();
             DataHolder.Instance.Clear();
-            HubManager.Instance.Disconnect();
             ApiManager.RegisterDeviceForNotification(false);
             _viewModelLocator.ResetLoginBasedViewModel();
 
@@ -454,6 +454,7 @@ namespace Velteno
             DependencyService.Get<IAmazeLannolia>().RemoveUserID();
 
             ClearUserProperties();
+            HubManager.Instance.Disconnect();
             SwitchToLoginPage();
         }
         public  void ClearUserProperties()

@@ -257,6 +257,7 @@ namespace Velteno.Server
                     var ac = store.Where("activationCodes", a => (string)a["code"] == code).First();
                     ac["userProfileId"] ??= (int)user["id"];
                     ac["activateDate"] ??= Store.Now();
+                    AcceptTerms(store, user);
                     return Json.Result(SignUpResponse(store, auth, user, (bool?)body["returnToken"] == true));
                 }
             }).WithMetadata(clientToken);
@@ -276,6 +277,7 @@ namespace Velteno.Server
                     invited["status"] = "Active";
                     store.List("accounts").Add(new JObject { ["userId"] = (int)invited["id"], ["password"] = S(body, "password") });
                     foreach (var i in store.Where("invitations", x => (int)x["userId"] == (int)invited["id"])) i.Remove();
+                    AcceptTerms(store, invited);
                     return Json.Result(SignUpResponse(store, auth, invited, true));
                 }
             }).WithMetadata(clientToken);
@@ -295,12 +297,12 @@ namespace Velteno.Server
                 }
             }).WithMetadata(clientToken);
 
-            api.MapGet("/v2/system/formfields/{code}", (string code) =>
+            api.MapGet("/v2/system/formfields/{code?}", (string code) =>
             {
                 lock (store.Sync)
                 {
                     var sets = store.Data["formFields"] as JObject;
-                    var set = sets?[code] as JArray;
+                    var set = sets?.GetValue(code ?? "default", StringComparison.OrdinalIgnoreCase) as JArray;
                     if (set == null)
                     {
                         if (!store.Where("activationCodes", a => string.Equals((string)a["code"], code, StringComparison.OrdinalIgnoreCase)).Any())
@@ -474,6 +476,7 @@ namespace Velteno.Server
                     if (type == null) return BadRequest("The purchase is not for a subscription.");
                     purchase["used"] = true;
                     AddSourceKey(store, ac, source, key, "Purchase", (int)type["id"], token);
+                    ac["deactivateDate"] = DateTime.UtcNow.AddMonths(Int(months) ?? Int((string)type["duration"]) ?? 0).ToString("yyyy-MM-ddTHH:mm:ss.fffZ");
                     return Ok("Subscription updated.");
                 }
             }).WithMetadata(clientToken);
@@ -629,6 +632,10 @@ namespace Velteno.Server
                 return "The password needs at least 6 characters with a letter and a digit.";
             return null;
         }
+
+        /// <summary>The sign-up forms cannot be sent without agreeing to the current terms.</summary>
+        static void AcceptTerms(Store store, JObject user) =>
+            store.Add("termsAccepted", new JObject { ["termsAndConditionId"] = (int?)store.Settings["termsAndConditionsId"] ?? 1, ["userProfileId"] = (int)user["id"], ["created"] = Store.Now() });
 
         static JObject SignUpResponse(Store store, Auth auth, JObject user, bool withToken)
         {

@@ -275,7 +275,8 @@ namespace Velteno.Server
                 }
             });
 
-            // PAM survey: 1 to 4 an answer (0 = not applicable); the score is the mean answer scaled to 0-100.
+            // PAM survey: 1 to 4 an answer (0 = not applicable); at least 10 of every 13 questions sent must be answered;
+            // the score is the mean answer scaled to 0-100.
 
             api.MapPost("/v1/members/pam/{userId:int}", async (int userId, HttpContext h) =>
             {
@@ -284,8 +285,11 @@ namespace Velteno.Server
                 lock (store.Sync)
                 {
                     if (!CanEdit(store, Me(h, store), userId)) return Forbidden();
-                    var answers = Enumerable.Range(1, 13).Select(i => (int?)body["pA" + i] ?? 0).Where(a => a >= 1 && a <= 4).ToList();
-                    if (answers.Count < 10) return BadRequest("Please answer at least 10 questions.");
+                    var sent = Enumerable.Range(1, 13).Select(i => (int?)body["pA" + i]).Where(a => a != null).ToList();
+                    if (sent.Any(a => a < 0 || a > 4)) return BadRequest("An answer is out of range.");
+                    var answers = sent.Where(a => a >= 1).Select(a => a.Value).ToList();
+                    var needed = Math.Max(1, (sent.Count * 10 + 12) / 13);
+                    if (answers.Count < needed) return BadRequest($"Please answer at least {needed} of the {sent.Count} questions.");
                     var score = Math.Round((answers.Average() - 1) / 3 * 100, 1);
                     var level = score <= 47 ? 1 : score <= 55.1 ? 2 : score <= 67 ? 3 : 4;
                     var survey = (JObject)body.DeepClone();

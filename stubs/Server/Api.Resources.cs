@@ -373,7 +373,11 @@ namespace Velteno.Server
                             ["network"] = x.f["network"],
                             ["reimbursement"] = x.f["prices"][cpt]["reimbursement"],
                         }).ToList();
-                    return rows.Count == 0 ? Json.Text("no results") : Json.Result(new JArray(rows));
+                    if (rows.Count == 0) return Json.Text("no results");
+                    // The answer opens with a row naming the search; the price rows follow it.
+                    var procedure = store.Where("cptCodes", c => (string)c["cptCode"] == cpt).FirstOrDefault();
+                    rows.Insert(0, new JObject { ["name"] = (string)procedure?["procedureName"] ?? cpt, ["address"] = zip, ["distance"] = radius });
+                    return Json.Result(new JArray(rows));
                 }
             });
         }

@@ -54,6 +54,12 @@ namespace Velteno.UI
                     }
                 });
 
+        /// <summary>
+        /// The selection's display name (a state's full name over its code); it does not move the selection.
+        /// </summary>
+        public static new readonly BindableProperty SelectedItemProperty =
+            BindableProperty.Create(nameof(SelectedItem), typeof(object), typeof(DropDownPicker), null);
+
         public DropDownPicker()
         {
             SelectedIndexChanged += (sender, e) => FireSelectedIndexChanged();
@@ -99,6 +105,12 @@ namespace Velteno.UI
         {
             get => (Color)GetValue(SelectedTextColorProperty);
             set => SetValue(SelectedTextColorProperty, value);
+        }
+
+        public new object SelectedItem
+        {
+            get => GetValue(SelectedItemProperty);
+            set => SetValue(SelectedItemProperty, value);
         }
 
         public IList Source

@@ -326,7 +326,7 @@ namespace Velteno.ViewModels
             InsuranceCardCommand = new RelayCommand(() =>
             {
                 AmazeLogger.LogClick(MemberActions.InsuranceCard, ScreenName.BenefitLimits);
-                _navigationService.GoTo(typeof(InsuranceInfoPage));
+                _navigationService.GoTo(typeof(InsuranceInfoPage), false);
             });
 
             BenefitLimitsCommand = new RelayCommand(() =>
@@ -342,7 +342,7 @@ namespace Velteno.ViewModels
                 var insuranceClaimsViewModel = SimpleIoc.Default.GetInstance<InsuranceClaimsViewModel>();
                 insuranceClaimsViewModel.SelectedTab = SelectedTab;
                 insuranceClaimsViewModel.User = User;
-                _navigationService.GoTo(typeof(ClaimsListPage));
+                _navigationService.GoTo(typeof(ClaimsListPage), false);
             });
 
             CompanyWebsiteCommand = new RelayCommand(() =>
@@ -441,6 +441,7 @@ namespace Velteno.ViewModels
 
         public void OnAppearing()
         {
+            User = SelectedTab == 0 ? DataHolder.Instance.User : DataHolder.Instance.FamilyMembers[SelectedTab];
             LoadUserData();
         }
 

@@ -111,7 +111,7 @@ namespace Velteno.ViewModels
             LeftMenuItemCommand = new RelayCommand(() =>
             {
                 AmazeLogger.LogClick(MemberActions.Back, ScreenName.CustomButtons);
-                _navigationService.GoBack();
+                _navigationService.GoBack(false);
             });
         }
 

@@ -187,7 +187,7 @@ namespace Velteno.ViewModels
             // save it shows the server's version.
             SimpleIoc.Default.GetInstance<NotesDetailViewModel>().memberNoteModel = memberNoteModel;
             ResetModel();
-            _navigationService.GoBack();
+            _navigationService.GoBack(false);
         }
 
         private void ResetModel()

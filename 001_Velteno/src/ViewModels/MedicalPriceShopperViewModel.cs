@@ -111,7 +111,7 @@ namespace Velteno.ViewModels
         public void OnBackPressed()
         {
             AmazeLogger.LogClick(MemberActions.Back, ScreenName.MedicalPriceShopping);
-            _navigationService.GoBack();
+            _navigationService.GoBack(false);
         }
 
         public ICommand SearchCommand { get; set; }

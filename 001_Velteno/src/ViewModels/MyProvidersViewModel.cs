@@ -159,7 +159,7 @@ namespace Velteno.ViewModels
             AddManualCommand = new RelayCommand(() =>
             {
                 AmazeLogger.LogClick(MemberActions.AddManually, ScreenName.Providers);
-                _navigationService.GoTo(typeof(AddManualProviderPage));
+                _navigationService.GoTo(typeof(AddManualProviderPage), false);
             });
 
             // Tab 0 is the signed-in member; any other tab indexes FamilyMembers directly by the
@@ -245,14 +245,14 @@ namespace Velteno.ViewModels
             LeftMenuItemCommand = new RelayCommand(() =>
             {
                 if (ShowLeftView)
-                    _navigationService.GoBack();
+                    _navigationService.GoBack(false);
             });
         }
 
         public void OnBackPressed()
         {
             if (ShowLeftView)
-                _navigationService.GoBack();
+                _navigationService.GoBack(false);
         }
 
         public void OnItemClicked(GetProvidersModel provider)
@@ -261,7 +261,7 @@ namespace Velteno.ViewModels
             ProviderDetailViewModel detailVM = SimpleIoc.Default.GetInstance<ProviderDetailViewModel>();
             detailVM.ProviderModel = provider;
                 detailVM.Title = User.firstName + AppResources.sProvider;
-                _navigationService.GoTo(typeof(ProviderResultPage));
+                _navigationService.GoTo(typeof(ProviderResultPage), false);
         }
 
         private void TrimInputs()
@@ -293,7 +293,7 @@ namespace Velteno.ViewModels
             searchVM.LastName = LastName;
             searchVM.State = State;
             searchVM.Title = AppResources.Select + " " + User.firstName + AppResources.sProvider;
-            _navigationService.GoTo(typeof(ProviderSearchResultPage));
+            _navigationService.GoTo(typeof(ProviderSearchResultPage), false);
         }
 
         public int SelectedTab

@@ -93,7 +93,7 @@ namespace Velteno.ViewModels
             LeftMenuItemCommand = new RelayCommand(() =>
             {
                 AmazeLogger.LogClick(MemberActions.Back, ScreenName.Providers);
-                _navigationService.GoBack();
+                _navigationService.GoBack(false);
             });
         }
 
@@ -226,7 +226,7 @@ namespace Velteno.ViewModels
             // before navigation.
             viewModel.ProviderModel = new GetProvidersModel(provider);
             viewModel.Title = AppResources.ProviderSearchResults;
-            _navigationService.GoTo(typeof(ProviderResultPage));
+            _navigationService.GoTo(typeof(ProviderResultPage), false);
         }
 
     }

@@ -471,7 +471,7 @@ namespace Velteno.ViewModels
 				}
 				else
 				{
-					_navigationService.GoBack();
+					_navigationService.GoBack(false);
 				}
 			} else
 			{

@@ -224,7 +224,7 @@ namespace Velteno.ViewModels
             if (isSuccess)
             {
                 await Utility.CheckCalendarPermissionsAndSync(
-                    (List<AppointmentModel>)response);
+                    (List<AppointmentModel>)response, forceCheck: true);
             }
         }
         #endregion

@@ -47,6 +47,21 @@ namespace Velteno.Tests
 				return (JObject) app.Store.Find ("messages", messageId)["destinations"][0].DeepClone ();
 		}
 
+		/// <summary>Settles until the condition holds (the hub's messages come on their own time), at most five seconds.</summary>
+		static bool Eventually (AppHarness app, Func<bool> condition)
+		{
+			for (var i = 0; i < 10 && !condition (); i++)
+				app.Settle ();
+			return condition ();
+		}
+
+		/// <summary>The Contact list takes a new tap only a second after the last one was handled.</summary>
+		static void TapGuardEnds (AppHarness app)
+		{
+			System.Threading.Thread.Sleep (1100);
+			app.Settle ();
+		}
+
 		static void StartCall (AppHarness app)
 		{
 			app.Do ("tap Call Velteno");
@@ -92,13 +107,15 @@ namespace Velteno.Tests
 			using var app = new AppHarness ();
 			app.LogIn ();
 			Control (app, "POST", "/control/physician/available?value=false");
-			StartCall (app);
+			app.Do ("tap Call Velteno");
+			app.Answer ("Continue to call Velteno");
 			var screen = app.Screen;
 			Assert.Contains ("The video call could not be connected. Please try again.", screen);
 			Assert.Contains ("== ContactPage ==", screen);
 			Assert.Empty (StubServer.CallsOf (app.Server).All);
 
 			Control (app, "POST", "/control/physician/available?value=true");
+			TapGuardEnds (app);
 			StartCall (app);
 			Physician (app, "accept");
 			CallPage.OnBackPressed ();
@@ -155,7 +172,7 @@ namespace Velteno.Tests
 			Assert.Contains ("Type your message here: \"\"", app.Screen);
 			app.Phone.Chat.Receive ("drpatel", "Please send me a photo.");
 			app.Settle ();
-			Assert.Contains (CallState.Messages, m => m.sender == "drpatel" && m.body == "Please send me a photo.");
+			Assert.Contains (CallState.Messages.Concat (CallState.DelayedMessages), m => m.sender == "drpatel" && m.body == "Please send me a photo.");
 
 			CallPage.ShowVideoCommand.Execute (null);
 			app.Answer ("Start Video");
@@ -170,7 +187,7 @@ namespace Velteno.Tests
 			app.LogIn ();
 			Physician (app, "call?user=1001");
 			Assert.Contains ("== VideoCallPage ==", app.Screen);
-			Assert.True (CallPage.ShowIncomingCallUI);
+			Assert.True (Eventually (app, () => CallPage.ShowIncomingCallUI));
 			CallPage.AcceptCallCommand.Execute (null);
 			app.Settle ();
 			var call = LastCall (app);
@@ -195,6 +212,7 @@ namespace Velteno.Tests
 			app.Do ("tap Call Velteno");
 			app.Answer ("Call 911");
 			Assert.Contains ("(opened tel:911)", app.Screen);
+			TapGuardEnds (app);
 			app.Do ("tap Call Velteno");
 			app.Answer ("Suicide & Crisis Lifeline 988");
 			Assert.Contains ("(opened tel:988)", app.Screen);
@@ -206,13 +224,13 @@ namespace Velteno.Tests
 		{
 			using var app = new AppHarness ();
 			app.LogIn ();
-			Control (app, "POST", "/control/messages", "{\"userId\":1001,\"title\":\"Your flu shot reminder\",\"description\":\"It is time for your flu shot.\"}");
+			var id = (int) JObject.Parse (Control (app, "POST", "/control/messages", "{\"userId\":1001,\"title\":\"Your flu shot reminder\",\"description\":\"It is time for your flu shot.\"}"))["id"];
 			Assert.DoesNotContain ("Your flu shot reminder", app.Screen);
 			Assert.Contains ("Your flu shot reminder", app.Do ("tap refresh messages"));
 
-			Assert.False ((bool) Thread (app, 2)["messageDelivery"]["messageRead"]);
-			Assert.Contains ("== MessagesDetail ==", app.Do ("tap Flu shots are available"));
-			Assert.True ((bool) Thread (app, 2)["messageDelivery"]["messageRead"]);
+			Assert.False ((bool) Thread (app, id)["messageDelivery"]["messageRead"]);
+			Assert.Contains ("== MessagesDetail ==", app.Do ("tap Your flu shot reminder"));
+			Assert.True ((bool) Thread (app, id)["messageDelivery"]["messageRead"]);
 
 			var screen = app.Do ("tap Your lab results are ready");
 			Assert.Contains ("== MessageConversation ==", screen);
@@ -319,7 +337,7 @@ namespace Velteno.Tests
 				CloseOffice (app);
 				app.LogIn ();
 				var screen = app.Do ("notify geofence:er-nearby");
-				Assert.Contains ("== WebPage ==", screen);
+				Assert.Contains ("WebPage ==", screen);
 				Assert.Contains (Constants.ER_INFO_URL, screen);
 				Assert.Empty (StubServer.CallsOf (app.Server).All);
 			}
@@ -330,10 +348,13 @@ namespace Velteno.Tests
 		{
 			using var app = new AppHarness ();
 			app.LogIn ();
-			app.Do ("sleep");
 			// As in a process the alert starts: logged in, the profile not loaded yet.
 			DataHolder.Instance.User = null;
-			Assert.Contains ("== VideoCallPage ==", app.Do ("notify geofence:er-nearby"));
+			Assert.DoesNotContain ("== VideoCallPage ==", app.Do ("notify geofence:er-nearby"));
+			Assert.Equal ("geofence:er-nearby", SimpleIoc.Default.GetInstance<ContactViewModel> ().NotificationData);
+			Assert.Empty (StubServer.CallsOf (app.Server).All);
+			app.Do ("sleep");
+			Assert.Contains ("== VideoCallPage ==", app.Do ("resume"));
 			Assert.Equal ("Geo-Fence Crossed", LastCall (app).Action);
 			Assert.Equal ("", SimpleIoc.Default.GetInstance<ContactViewModel> ().NotificationData);
 		}

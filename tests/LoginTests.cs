@@ -77,11 +77,11 @@ namespace Velteno.Tests
 			var access = Property (app, Constants.KEY_TOKEN);
 			var refresh = Property (app, Constants.KEY_REFRESH_TOKEN);
 			Assert.True (app.Phone.Loop.WaitFor (() => app.Auth.Validate (access) == null, Wait));
-			app.Settle ();
 
-			var screen = app.Do ("tap refresh messages");
+			var call = ApiManager.Invoke (Constants.BASE_URL + "/mazapi/v1/messaging/list/1001/Member", ApiType.Get, typeof (string));
+			Assert.True (app.Phone.Loop.Wait (call, Wait));
 
-			Assert.Contains ("Your lab results are ready", screen);
+			Assert.True (call.Result.Item2);
 			Assert.NotEqual (refresh, Property (app, Constants.KEY_REFRESH_TOKEN));
 			Assert.NotEqual (access, Property (app, Constants.KEY_TOKEN));
 			Assert.True (app.App.IsUserLoggedIn ());

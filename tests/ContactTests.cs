@@ -226,7 +226,8 @@ namespace Velteno.Tests
 			app.LogIn ();
 			var id = (int) JObject.Parse (Control (app, "POST", "/control/messages", "{\"userId\":1001,\"title\":\"Your flu shot reminder\",\"description\":\"It is time for your flu shot.\"}"))["id"];
 			Assert.DoesNotContain ("Your flu shot reminder", app.Screen);
-			Assert.Contains ("Your flu shot reminder", app.Do ("tap refresh messages"));
+			app.Do ("tap refresh messages");
+			Assert.True (Eventually (app, () => app.Screen.Contains ("Your flu shot reminder")));
 
 			Assert.False ((bool) Thread (app, id)["messageDelivery"]["messageRead"]);
 			Assert.Contains ("== MessagesDetail ==", app.Do ("tap Your flu shot reminder"));

@@ -95,8 +95,13 @@ namespace Velteno.Tests
 			app.App.getClient ().Value.DefaultRequestHeaders.Authorization = new System.Net.Http.Headers.AuthenticationHeaderValue ("Bearer", "not-a-token");
 			app.App.Properties [Constants.KEY_REFRESH_TOKEN] = "not-a-refresh-token";
 
-			var screen = app.Do ("tap refresh messages");
+			var call = ApiManager.Invoke (Constants.BASE_URL + "/mazapi/v1/messaging/list/1001/Member", ApiType.Get, typeof (string));
+			Assert.True (app.Phone.Loop.Wait (call, Wait));
+			Assert.True (app.Phone.Loop.WaitFor (() => !app.App.IsUserLoggedIn (), Wait));
+			app.Settle ();
+			var screen = app.Screen;
 
+			Assert.False (call.Result.Item2);
 			Assert.Contains ("! Velteno: Your session has expired. Please sign in again.", screen);
 			Assert.Contains ("== LoginPage ==", screen);
 			Assert.False (app.App.IsUserLoggedIn ());

@@ -226,6 +226,7 @@ namespace Velteno.Tests
 			app.LogIn ();
 			var id = (int) JObject.Parse (Control (app, "POST", "/control/messages", "{\"userId\":1001,\"title\":\"Your flu shot reminder\",\"description\":\"It is time for your flu shot.\"}"))["id"];
 			Assert.DoesNotContain ("Your flu shot reminder", app.Screen);
+			Assert.True (app.Phone.Loop.WaitFor (() => !SimpleIoc.Default.GetInstance<ContactViewModel> ().LoadingMessages, TimeSpan.FromSeconds (20)));
 			app.Do ("tap refresh messages");
 			Assert.True (Eventually (app, () => app.Screen.Contains ("Your flu shot reminder")));
 

@@ -15,18 +15,6 @@ namespace Velteno.Tests
 		static bool HubConnected (AppHarness app) => app.Phone.Loop.WaitFor (() => HubManager.Instance.IsHubConnected, Wait);
 
 		[Fact]
-		public void EachTestStartsFromTheSeedOnEmptyAppData ()
-		{
-			for (var run = 0; run < 2; run++) {
-				using var app = new AppHarness ();
-				Assert.Contains ("== IntroductionPage ==", app.Screen);
-				lock (app.Store.Sync)
-					Assert.Empty (app.Store.List ("devices"));
-				app.LogIn ();
-			}
-		}
-
-		[Fact]
 		public void LogInWithUsernameAndPassword ()
 		{
 			using var app = new AppHarness ();

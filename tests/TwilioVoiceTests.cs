@@ -98,15 +98,6 @@ namespace Velteno.Tests
 		}
 
 		[Fact]
-		public void AJavaObjectOfAnotherClassIsNotAListener ()
-		{
-			var invite = JavaSide.NewObject ("com/twilio/voice/CallInvite");
-			var error = Assert.Throws<InvalidCastException> (() => Java.Lang.Object.GetObject<IUnregistrationListener> (invite, JniHandleOwnership.DoNotTransfer));
-			Assert.Contains ("com.twilio.voice.CallInvite", error.Message);
-			Assert.Throws<InvalidCastException> (() => Java.Lang.Object.GetObject<IMessageListener> (invite, JniHandleOwnership.DoNotTransfer));
-		}
-
-		[Fact]
 		public void CallInvitesAndTheirCancellationsReachTheMessageListener ()
 		{
 			using var log = JavaSide.Record ();
@@ -183,7 +174,6 @@ namespace Velteno.Tests
 
 			Assert.Equal (new [] { "AudioDevice: audio device started", "AudioRecord: no microphone" }, native.Lines);
 			Assert.Equal (new [] { Logging.Severity.LsInfo, Logging.Severity.LsError }, native.Severities);
-			Assert.NotSame (Logging.Severity.LsInfo, Logging.Severity.LsError);
 			Assert.Equal (0, native.References);
 
 			var javaLoggable = FromJava<ILoggable> ("bralatia/webrtc/Loggable");

@@ -1,4 +1,6 @@
-// Stand-in for every outside server the app calls (endpoints.md), in one ASP.NET Core process on the loopback.
+// Stand-in for every outside server the app calls (the API under /mazapi, its auth server, the call hub, the Twilio
+// token page, CleverRx, Change Healthcare, PokitDok, the search engine, the NPI registry and the procedure price
+// service), in one ASP.NET Core process on the loopback.
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Hosting.Server;
 using Microsoft.AspNetCore.Hosting.Server.Features;

@@ -1,11 +1,9 @@
 using Velteno.UI;
 using Velteno.ViewModels;
 using Xamarin.Forms;
-using Xamarin.Forms.Xaml;
 
 namespace Velteno.Views
 {
-	[XamlCompilation(XamlCompilationOptions.Compile)]
 	public partial class OnBoardingPage : ContentPage
 	{
 		/// <summary>

@@ -1,6 +1,5 @@
 using SlideOverKit;
 using Xamarin.Forms;
-using Xamarin.Forms.Xaml;
 using Velteno.Resx;
 using Velteno.Utils;
 using Velteno.ViewModels;
@@ -10,7 +9,6 @@ using Velteno.UI;
 
 namespace Velteno.Views
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class SubscriptionPage : BaseContentMenuPage
     {
         /// <summary>

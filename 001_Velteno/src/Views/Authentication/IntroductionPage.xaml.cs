@@ -1,5 +1,4 @@
 using Xamarin.Forms;
-using Xamarin.Forms.Xaml;
 
 using Velteno.Utils;
 using Velteno.ViewModels;
@@ -8,7 +7,6 @@ using GalaSoft.MvvmLight.Ioc;
 
 namespace Velteno.Views.Authentication
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class IntroductionPage : ContentPage
     {
         /// <summary>

@@ -1,5 +1,4 @@
 using Xamarin.Forms;
-using Xamarin.Forms.Xaml;
 
 using GalaSoft.MvvmLight.Ioc;
 
@@ -11,7 +10,6 @@ using Velteno.UI;
 
 namespace Velteno.Views.HealthSummary
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class HealthMedicalHistoryPage : ContentPage
     {
         private readonly HealthMedicalHistoryViewModel _model = SimpleIoc.Default.GetInstance<HealthMedicalHistoryViewModel>();

@@ -6,7 +6,6 @@ using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
 namespace Velteno.Views.Insurance{
-	[XamlCompilation(XamlCompilationOptions.Compile)]
 	public partial class InsuranceInfoPage : ContentPage{
 	    /// <summary>
 	    /// The view model is resolved from SimpleIoc, which by default returns a shared instance.

@@ -7,7 +7,6 @@ using GalaSoft.MvvmLight.Ioc;
 
 namespace Velteno.Views.Profiles
 {
-	[XamlCompilation(XamlCompilationOptions.Compile)]
 	public partial class AddFamilyMemberPage : ContentPage
 	{
 

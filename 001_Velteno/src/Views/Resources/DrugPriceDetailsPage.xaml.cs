@@ -3,11 +3,9 @@ using Velteno.UI;
 using Velteno.Utils;
 using Velteno.ViewModels;
 using Xamarin.Forms;
-using Xamarin.Forms.Xaml;
 
 namespace Velteno.Views.Resources
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class DrugPriceDetailsPage : ContentPage
     {
         public DrugPriceDetailsPage()

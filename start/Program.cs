@@ -25,6 +25,11 @@ namespace Velteno.Start
         public static App Launch(Phone phone, string link = null)
         {
             phone.Start();
+            // The call manager hears the hub's and the phone's call events from the start, so a physician's call rings before the
+            // call page was opened: its constructor joins it to this phone's call services and the hub (run again on the one
+            // instance, with a new call state, when a phone is started anew in the same process).
+            typeof(Velteno.Utils.AmazeCallManager).GetConstructor(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic, Type.EmptyTypes)
+                .Invoke(Velteno.Utils.AmazeCallManager.Instance, null);
             DependencyService.RegisterSingleton<IAmazeLannolia>(new AmazeLannolia());
 
             var app = new App(link);

@@ -131,7 +131,6 @@ namespace Velteno.Tests
 			Phone = new Phone ();
 			Phone.Loop.Failed += e => { lock (Errors) Errors.Add (e); };
 			App = Velteno.Start.Program.Launch (Phone, link);
-			ResetCallManager ();
 			Settle ();
 		}
 
@@ -183,13 +182,6 @@ namespace Velteno.Tests
 			Plugin.InAppBilling.CrossInAppBilling.Current = new Plugin.InAppBilling.InAppBillingImplementation ();
 			Plugin.Calendars.CrossCalendars.Current = new Plugin.Calendars.CalendarsImplementation ();
 			Plugin.Permissions.CrossPermissions.Current = new Plugin.Permissions.PermissionsImplementation ();
-		}
-
-		/// <summary>The call manager listens to the phone's call services; the new phone's need a new one (the old one must not clear them when collected).</summary>
-		static void ResetCallManager ()
-		{
-			GC.SuppressFinalize (AmazeCallManager.Instance);
-			typeof (AmazeCallManager).GetProperty ("Instance").SetValue (null, New<AmazeCallManager> ());
 		}
 
 		static T New<T> () => (T) Activator.CreateInstance (typeof (T), true);

@@ -32,7 +32,8 @@ namespace Velteno.Tests
 
 		static Call LastCall (AppHarness app) => StubServer.CallsOf (app.Server).All.Last ();
 
-		static VideoCallViewModel CallPage => SimpleIoc.Default.GetInstance<VideoCallViewModel> ();
+		/// <summary>The states of the calls, oldest first, as the server's /control/calls gives them.</summary>
+		static string[] CallStates (AppHarness app) => JArray.Parse (Control (app, "GET", "/control/calls")).Select (c => (string) c["status"]).ToArray ();
 
 		static AmazeCallState CallState => AmazeCallManager.Instance.CallState;
 
@@ -79,26 +80,39 @@ namespace Velteno.Tests
 			Assert.Equal ((1001, "drpatel", "Video", "Call Velteno", "Ringing"), (call.UserId, call.Physician, call.CommunicationType, call.Action, call.Status));
 
 			Physician (app, "accept");
+			Assert.Equal (new[] { "OnCall" }, CallStates (app));
 			Assert.Equal (call.Room, app.Phone.Video.Room);
 			Assert.True (Utility.ValidateJwtAuthToken (app.Phone.Video.Token));
-			Assert.True (HubManager.Instance.IsCallInProgress);
 			Assert.Equal (AppHarness.Url + "/files/physicians/drpatel.png", CallState.PhysicianProfilePicture);
 
-			CallPage.MuteCommand.Execute (null);
-			CallPage.VideoCommand.Execute (null);
-			CallPage.SwitchCameraCommand.Execute (null);
-			CallPage.ToggleSpeakerCommand.Execute (null);
-			Assert.Equal ((true, false, false, false), (app.Phone.Video.Muted, app.Phone.Video.VideoOn, app.Phone.Video.FrontCamera, app.Phone.Video.IsSpeakerOn ()));
-			CallPage.ToggleSpeakerCommand.Execute (null);
+			Assert.Contains ("[unmute]", app.Do ("tap mute"));
+			Assert.True (app.Phone.Video.Muted);
+			Assert.Contains ("[mute]", app.Do ("tap unmute"));
+			app.Do ("tap end video");
+			app.Do ("tap flip camera");
+			Assert.Contains ("[start video]", app.Do ("tap speaker"));
+			Assert.Equal ((false, false, false, false), (app.Phone.Video.Muted, app.Phone.Video.VideoOn, app.Phone.Video.FrontCamera, app.Phone.Video.IsSpeakerOn ()));
+			app.Do ("tap headset");
 			Assert.True (app.Phone.Video.IsSpeakerOn ());
 
-			CallPage.EndCallCommand.Execute (null);
+			app.Do ("tap end call");
 			app.Answer ("Yes");
 			var screen = app.Screen;
 			Assert.Contains ("You ended the call.", screen);
 			Assert.Contains ("== ContactPage ==", screen);
-			Assert.Equal ("Ended", call.Status);
+			Assert.Equal (new[] { "Ended" }, CallStates (app));
 			Assert.Null (app.Phone.Video.Room);
+		}
+
+		[Fact]
+		public void CancelARingingCall ()
+		{
+			using var app = new AppHarness ();
+			app.LogIn ();
+			StartCall (app);
+			Assert.Contains ("Ringing drpatel", app.Screen);
+			Assert.Contains ("== ContactPage ==", app.Do ("tap Cancel"));
+			Assert.Equal (new[] { "Cancelled" }, CallStates (app));
 		}
 
 		[Fact]
@@ -118,8 +132,7 @@ namespace Velteno.Tests
 			TapGuardEnds (app);
 			StartCall (app);
 			Physician (app, "accept");
-			CallPage.OnBackPressed ();
-			app.Settle ();
+			app.Do ("tap back");
 			Assert.NotNull (app.Phone.Overlay);
 			Physician (app, "end");
 			screen = app.Screen;
@@ -148,7 +161,7 @@ namespace Velteno.Tests
 			Assert.True (Utility.ValidateJwtAuthToken (app.Phone.Voice.Token));
 			Assert.True (HubManager.Instance.IsCallInProgress);
 
-			CallPage.EndCallCommand.Execute (null);
+			app.Do ("tap end call");
 			app.Answer ("Yes");
 			Assert.False (app.Phone.Voice.Active);
 			Assert.Contains ("== ContactPage ==", app.Screen);
@@ -167,14 +180,15 @@ namespace Velteno.Tests
 			Assert.Null (app.Phone.Video.Room);
 
 			app.Do ("type Type your message here Is this rash serious?");
-			app.Do ("tap send");
+			var screen = app.Do ("tap send");
 			Assert.Equal ("Is this rash serious?", app.Phone.Chat.Sent.Last ().body);
-			Assert.Contains ("Type your message here: \"\"", app.Screen);
+			Assert.Contains ("- Is this rash serious?", screen);
+			Assert.Contains ("Type your message here: \"\"", screen);
 			app.Phone.Chat.Receive ("drpatel", "Please send me a photo.");
 			app.Settle ();
-			Assert.Contains (CallState.Messages.Concat (CallState.DelayedMessages), m => m.sender == "drpatel" && m.body == "Please send me a photo.");
+			Assert.Contains ("- Please send me a photo.", app.Do ("tap 1 Messages"));
 
-			CallPage.ShowVideoCommand.Execute (null);
+			app.Do ("tap video");
 			app.Answer ("Start Video");
 			Assert.Equal ("Video", call.CommunicationType);
 			Assert.Equal (call.Room, app.Phone.Video.Room);
@@ -186,22 +200,20 @@ namespace Velteno.Tests
 			using var app = new AppHarness ();
 			app.LogIn ();
 			Physician (app, "call?user=1001");
+			Assert.True (Eventually (app, () => app.Screen.Contains ("[Accept]")));
 			Assert.Contains ("== VideoCallPage ==", app.Screen);
-			Assert.True (Eventually (app, () => CallPage.ShowIncomingCallUI));
-			CallPage.AcceptCallCommand.Execute (null);
-			app.Settle ();
+			app.Do ("tap Accept");
 			var call = LastCall (app);
 			Assert.Equal (("Physician", "OnCall"), (call.CallOwner, call.Status));
 			Assert.Equal (call.Room, app.Phone.Video.Room);
 			Physician (app, "end");
 
 			Physician (app, "call?user=1001");
-			CallPage.DeclineCallCommand.Execute (null);
-			app.Settle ();
-			var screen = app.Screen;
+			Assert.True (Eventually (app, () => app.Screen.Contains ("[Decline]")));
+			var screen = app.Do ("tap Decline");
 			Assert.Contains ("Video call request declined.", screen);
 			Assert.Contains ("== ContactPage ==", screen);
-			Assert.Equal ("Declined", LastCall (app).Status);
+			Assert.Equal (new[] { "Ended", "Declined" }, CallStates (app));
 		}
 
 		[Fact]

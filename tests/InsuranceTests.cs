@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Velteno.Tests
 {
-	/// <summary>Issue 10: the Insurance Dashboard tab (J26 to J28).</summary>
+	/// <summary>Issues 10 and 19: the Insurance Dashboard tab (J26 to J28).</summary>
 	public class InsuranceTests
 	{
 		static AppHarness Open (string row, System.Action<AppHarness> before = null)
@@ -48,8 +48,10 @@ namespace Velteno.Tests
 
 			app.Do ("tap Out of Network");
 			Assert.Equal ((3000m, 0m), (vm.NetworkData.IndividualDeductible.Total, vm.NetworkData.IndividualDeductible.Applied));
-			app.Do ("tap Dental");
+			var dental = app.Do ("tap Dental");
 			Assert.False (vm.IsDataFound);
+			Assert.Contains ("Coming soon...", dental);
+			Assert.DoesNotContain ("Physical Therapy", dental);
 			app.Do ("tap Medical");
 			Assert.True (vm.IsDataFound && vm.NetworkState);
 
@@ -57,6 +59,39 @@ namespace Velteno.Tests
 			Assert.Contains ("Physical Therapy | Participating Network | 20 Visits | Calendar Year | 0 Visits | 20 Visits", app.Screen);
 			Assert.Equal (55m, vm.NetworkData.IndividualDeductible.Applied);
 			Assert.Empty (StaffMails (app));
+		}
+
+		[Fact]
+		public void TheDashboardShowsWhatTheServerWorksOutFromThePlanAndClaims ()
+		{
+			using var app = Open (null, a =>
+			{
+				lock (a.Store.Sync)
+					a.Store.Add ("claims", new JObject { ["memberId"] = "RMH100234501", ["payerId"] = "rmhp", ["service_date"] = "2026-05-05", ["in_network"] = false, ["applied_to_deductible"] = true,
+						["total_claim_amount"] = new JObject { ["amount"] = "500.00" }, ["claim_payment_amount"] = new JObject { ["amount"] = "100.00" } });
+			});
+			var screen = app.Screen;
+			Assert.Contains ("Individual deductible: Used $299.00, Limit $1500.00", screen);
+			Assert.Contains ("Family out-of-pocket max: Used $409.00, Limit $10000.00", screen);
+			Assert.Contains ("$50.00 Specialist", screen);
+			screen = app.Do ("tap Out of Network");
+			Assert.Contains ("Individual deductible: Used $400.00, Limit $3000.00", screen);
+			Assert.Contains ("Family out-of-pocket max: Used $400.00, Limit $20000.00", screen);
+			screen = app.Do ("tap Pharmacy");
+			Assert.Contains ("Coming soon...", screen);
+			Assert.DoesNotContain ("Individual deductible", screen);
+			app.Do ("tap Medical");
+			Assert.Contains ("Individual deductible: Used $55.00, Limit $1500.00", app.Do ("tap Casey Avery"));
+		}
+
+		[Fact]
+		public void AFailedLoadAfterALoadedOneShowsTheError ()
+		{
+			using var app = Open ("Benefit Limits");
+			var screen = app.Do ("tap Sam Avery");
+			Assert.Contains ("Your insurance member ID is missing", screen);
+			Assert.Contains ("We could not load your benefit limits", screen);
+			Assert.DoesNotContain ("Physical Therapy", screen);
 		}
 
 		[Fact]
@@ -109,6 +144,12 @@ namespace Velteno.Tests
 			Assert.Contains ("== < ClaimDetailPage ==", screen);
 			Assert.Contains ("Claim TRK012347", screen);
 			Assert.Contains ("Provider: MARIA LOPEZ", screen);
+			app.Do ("back");
+			screen = app.Do ("tap button #3");
+			Assert.Contains ("Claim TRK012345", screen);
+			Assert.Contains ("Total charge amount: 330.00 USD", screen);
+			Assert.Contains ("Insurance ID: RMH100234501", screen);
+			Assert.Contains ("Insurance group number: G-7781", screen);
 		}
 
 		[Fact]
@@ -116,7 +157,9 @@ namespace Velteno.Tests
 		{
 			using var app = Open ("Benefit Limits");
 			app.Do ("tap Claims");
-			Assert.Contains ("Add a primary provider to see your claims", app.Do ("tap Riley Avery"));
+			var screen = app.Do ("tap Riley Avery");
+			Assert.Contains ("Add a primary provider to see your claims", screen);
+			Assert.DoesNotContain ("TRK0123", screen);
 			app.Answer ("Add Primary Provider");
 			Assert.Contains ("== < MyProvidersPage ==", app.Screen);
 		}

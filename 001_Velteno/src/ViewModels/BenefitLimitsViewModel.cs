@@ -478,10 +478,10 @@ namespace Velteno.ViewModels
                     if (Response != null)
                     {
                         ProcessData();
-                        LimitationsUpdate();
                     }
 
                 }
+                LimitationsUpdate();
             });
 
             _flag = false;

@@ -125,7 +125,7 @@ namespace Velteno.ViewModels
                 }
                 else
                 {
-                    await UserDialogs.Instance.AlertAsync(AppResources.SharehealthSummary, AppResources.InvalidEmailAddressForHealthSummary);
+                    await UserDialogs.Instance.AlertAsync(AppResources.InvalidEmailAddressForHealthSummary, AppResources.SharehealthSummary);
                     await OnShareViaEmailClicked();
                 }
             }

@@ -115,6 +115,8 @@ namespace Velteno.ViewModels
                 else
                 {
                     _flag = false;
+                    ClaimsData = new ClaimsStatus();
+                    RaisePropertyChanged(() => ClaimsData);
                     // No primary provider means claims cannot be queried; the user is offered the
                     // providers screen to add one.
                     if (await UserDialogs.Instance.ConfirmAsync(
@@ -302,6 +304,7 @@ namespace Velteno.ViewModels
         {
             AmazeLogger.LogClick(MemberActions.ClaimDetail, ScreenName.ClaimsList);
             SelectedClaim = item;
+            SelectedClaimIndex = ClaimsData.Claims.IndexOf(item);
             _navigationService.GoTo(typeof(ClaimDetailPage), false);
         }
 

@@ -4,7 +4,6 @@ using System.Net.Http;
 using System.Text;
 using Newtonsoft.Json.Linq;
 using Plugin.Calendars;
-using Plugin.Calendars.Abstractions;
 using Plugin.InAppBilling;
 using Plugin.InAppBilling.Abstractions;
 using Xunit;
@@ -152,6 +151,9 @@ namespace Velteno.Tests
 			var added = Assert.Single (events);
 			Assert.Equal (DateTime.Today.AddDays (7).AddHours (9.5), added.Start);
 			Assert.Contains ("MARIA LOPEZ", added.Name);
+			var saved = Row (app, "appointments", a => (string) a ["reason"] == "New injury|Knee pain");
+			Assert.Equal (DateTime.Today.AddDays (7).AddHours (9.5).ToUniversalTime (), DateTime.Parse ((string) saved ["scheduledTime"]).ToUniversalTime ());
+			Assert.Equal (1, (int) saved ["providerId"]);
 
 			app.Do ("tap Edit appointment");
 			app.Do ("type Time 10:15");
@@ -163,20 +165,51 @@ namespace Velteno.Tests
 			Assert.Contains ("- Vaccine", screen);
 			events = calendar.GetEventsAsync (calendar.GetCalendarsAsync ().Result [0], DateTime.Today, DateTime.Today.AddDays (30)).Result;
 			Assert.Equal (DateTime.Today.AddDays (7).AddHours (10.25), Assert.Single (events).Start);
+			var edited = Row (app, "appointments", a => (int) a ["id"] == (int) saved ["id"]);
+			Assert.Equal ("New injury|Vaccine|Knee pain", (string) edited ["reason"]);
+			Assert.Equal (DateTime.Today.AddDays (7).AddHours (10.25).ToUniversalTime (), DateTime.Parse ((string) edited ["scheduledTime"]).ToUniversalTime ());
+
+			app.Restart ();
+			Menu (app, "Appointments");
+			app.Do ("tap New injury|Vaccine|Knee pain");
+			app.Answer ("Delete");
+			Assert.Contains ("Your appointment has been deleted.", app.Do ("tap Delete appointment"));
+			Assert.Null (Row (app, "appointments", a => (int) a ["id"] == (int) saved ["id"]));
+		}
+
+		[Fact]
+		public void AppointmentTheServerNoLongerHoldsIsNotUpdated ()
+		{
+			using var app = LoggedIn ();
+			Menu (app, "Appointments");
+			app.Do ("tap Follow-up");
+			lock (app.Store.Sync)
+				app.Store.Remove ("appointments", 1);
+			app.Do ("tap Edit appointment");
+			app.Do ("tap Continue");
+			app.Do ("tap Next");
+			var screen = app.Do ("tap Update");
+			Assert.Contains ("No such appointment.", screen);
+			Assert.Contains ("== AppointmentSchedulePage3 ==", screen);
 		}
 
 		[Fact]
 		public void CalendarEventIsImportedAsAnAppointment ()
 		{
 			using var app = LoggedIn ();
-			var calendar = CrossCalendars.Current;
 			var start = DateTime.Today.AddDays (3).AddHours (14);
-			calendar.AddOrUpdateEventAsync (calendar.GetCalendarsAsync ().Result [0], new CalendarEvent { Name = "Dentist cleaning", Start = start, End = start.AddHours (1) }).Wait ();
-			app.Answer ("Calendar");
+			System.IO.File.WriteAllText (System.IO.Path.Combine (app.Phone.DataDirectory, "calendars.json"),
+				new JArray (new JObject { ["Name"] = "Calendar", ["ExternalID"] = "1", ["Events"] = new JArray (new JObject { ["Name"] = "Dentist cleaning", ["Start"] = start, ["End"] = start.AddHours (1) }) }).ToString ());
 			app.Answer ("OK");
 			var screen = Menu (app, "Import Appointments");
 			Assert.Contains ("AppointmentSchedulePage1", screen);
 			Assert.Contains ("Dentist cleaning", screen);
+			app.Do ("pick Select Provider MARIA LOPEZ");
+			app.Do ("tap Continue");
+			app.Do ("tap Next");
+			Assert.Contains ("Your appointment has been added.", app.Do ("tap Done"));
+			var saved = Row (app, "appointments", a => (int) a ["userProfileId"] == 1001 && (int?) a ["providerId"] == 1 && DateTime.Parse ((string) a ["scheduledTime"]).ToUniversalTime () == start.ToUniversalTime ());
+			Assert.NotNull (saved);
 		}
 
 		[Fact]
@@ -263,12 +296,14 @@ namespace Velteno.Tests
 		[Fact]
 		public void SettingsChangePrivacyAndLanguage ()
 		{
-			using var app = LoggedIn ("casey", "Velteno456");
+			using var app = LoggedIn ();
 			var screen = Menu (app, "Settings");
 			Assert.Contains ("Calendars: on (switch)", screen);
+			Assert.DoesNotContain ("Permission updated.", screen);
+			Assert.Equal ("Insured", (string) User (app, 1001) ["assignedPrivilege"]);
 			screen = app.Do ("pick \"Select #2\" View");
 			Assert.Contains ("Permission updated.", screen);
-			Assert.Equal ("View", (string) User (app, 1002) ["assignedPrivilege"]);
+			Assert.Equal ("View", (string) User (app, 1001) ["assignedPrivilege"]);
 			screen = app.Do ("pick Select Spanish");
 			Assert.Contains ("Idioma", screen);
 		}

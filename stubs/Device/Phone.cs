@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using Acr.UserDialogs;
+using Plugin.Calendars;
 using Plugin.FilePicker;
 using Plugin.Media;
 using Xamarin.Forms;
@@ -16,7 +17,7 @@ namespace Handset
         readonly List<Page> shown = new List<Page>();
         readonly List<Uri> opened = new List<Uri>();
 
-        /// <param name="dataDirectory">Where the app's own files live (Application.Properties, files); by default the user's local application data, folder Velteno.</param>
+        /// <param name="dataDirectory">Where the app's own files live (Application.Properties, files) and the phone's calendars (calendars.json); by default the user's local application data, folder Velteno.</param>
         public Phone(string dataDirectory = null)
         {
             DataDirectory = dataDirectory ?? Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData, Environment.SpecialFolderOption.Create), "Velteno");
@@ -67,6 +68,7 @@ namespace Handset
             UserDialogs.Instance = Dialogs;
             CrossMedia.Current = Pickers;
             CrossFilePicker.Current = Pickers;
+            CrossCalendars.Current = new CalendarsImplementation(Path.Combine(DataDirectory, "calendars.json"));
             RegisterServices();
         }
 

@@ -126,6 +126,8 @@ namespace Velteno.Server
                     member["createdDate"] = Store.Now();
                     member["activationCode"] = (string)me["activationCode"];
                     member["status"] = "Active";
+                    if (new[] { "insuranceCompany", "insuranceCompanyId", "insurancePlanId", "groupId" }.Any(f => !string.IsNullOrWhiteSpace(S(body, f))))
+                        member["userInsurance"] = InsuranceOf(body);
                     store.Add("users", member);
                     NumberInsurances(store, member);
                     if (!string.IsNullOrWhiteSpace((string)member["personalEmail"]))
@@ -242,14 +244,7 @@ namespace Velteno.Server
                     user["createdDate"] = Store.Now();
                     user["activationCode"] = code;
                     if (!(bool?)body["noInsurance"] ?? true)
-                        user["userInsurance"] = new JArray(new JObject
-                        {
-                            ["insuranceCompanyName"] = S(body, "insuranceCompany"),
-                            ["insuranceCompanyId"] = S(body, "insuranceCompanyId"),
-                            ["insurancePlanId"] = S(body, "insurancePlanId"),
-                            ["groupId"] = S(body, "groupId"),
-                            ["isPrimary"] = true,
-                        });
+                        user["userInsurance"] = InsuranceOf(body);
                     store.Add("users", user);
                     user["createdBy"] = (int)user["id"];
                     NumberInsurances(store, user);
@@ -644,6 +639,16 @@ namespace Velteno.Server
                 response["refreshToken"] = auth.NewRefreshToken((int)user["id"], "signup");
             return response;
         }
+
+        /// <summary>The insurance a sign-up or new member's form sends as flat fields, as the member's one (primary) insurance.</summary>
+        static JArray InsuranceOf(JObject body) => new JArray(new JObject
+        {
+            ["insuranceCompanyName"] = S(body, "insuranceCompany"),
+            ["insuranceCompanyId"] = S(body, "insuranceCompanyId"),
+            ["insurancePlanId"] = S(body, "insurancePlanId"),
+            ["groupId"] = S(body, "groupId"),
+            ["isPrimary"] = true,
+        });
 
         static void NumberInsurances(Store store, JObject user)
         {

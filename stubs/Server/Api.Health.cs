@@ -1,4 +1,5 @@
 // Stand-in for the health portal API (/mazapi): health records, providers and their notes, appointments, the PAM survey.
+using System.Globalization;
 using System.Text;
 using Newtonsoft.Json.Linq;
 
@@ -236,14 +237,34 @@ namespace Velteno.Server
 
             // Appointments
 
+            JObject Shown(JObject a)
+            {
+                var copy = (JObject)a.DeepClone();
+                var provider = (int?)a["providerId"] is int pid ? store.Find("providers", pid) : null;
+                copy["providerInfo"] = provider?.DeepClone();
+                return copy;
+            }
+
             JArray Appointments(Func<JObject, bool> filter) =>
-                new JArray(store.Where("appointments", filter).OrderBy(a => (string)a["scheduledTime"]).Select(a =>
-                {
-                    var copy = (JObject)a.DeepClone();
-                    var provider = (int?)a["providerId"] is int pid ? store.Find("providers", pid) : null;
-                    copy["providerInfo"] = provider?.DeepClone();
-                    return copy;
-                }));
+                new JArray(store.Where("appointments", filter).OrderBy(a => (string)a["scheduledTime"]).Select(Shown));
+
+            // Fills an appointment from what the member sent; the provider, if any, must be one of the member's. Gives the error, if any.
+            string Fill(JObject appointment, JObject body, int userId)
+            {
+                if (!DateTime.TryParse(S(body, "scheduledTime"), CultureInfo.InvariantCulture, DateTimeStyles.AssumeUniversal | DateTimeStyles.AdjustToUniversal, out var time))
+                    return "The appointment needs a time.";
+                var providerId = (int?)body["providerId"];
+                var provider = providerId is int pid ? store.Find("providers", pid) : null;
+                if (providerId != null && (provider == null || (int)provider["userProfileId"] != userId)) return "No such provider.";
+                appointment["userProfileId"] = userId;
+                appointment["scheduledTime"] = time.ToString("yyyy-MM-ddTHH:mm:ss.fffZ", CultureInfo.InvariantCulture);
+                appointment["providerId"] = providerId;
+                foreach (var field in new[] { "notes", "npiid", "location", "priorNotification", "facilityName", "reason" })
+                    appointment[field] = S(body, field);
+                foreach (var field in new[] { "appointmentReview", "checkList", "amazeCheckList" })
+                    appointment[field] = body[field]?.DeepClone();
+                return null;
+            }
 
             api.MapGet("/v1/members/appointments/current", (HttpContext h) =>
             {
@@ -260,6 +281,34 @@ namespace Velteno.Server
                 {
                     if (!CanSee(store, Me(h, store), userId)) return Forbidden();
                     return Json.Result(Appointments(a => (int)a["userProfileId"] == userId));
+                }
+            });
+
+            api.MapPost("/v1/members/appointments/{userId:int}", async (int userId, HttpContext h) =>
+            {
+                var body = await Json.Read(h.Request) as JObject;
+                if (body == null) return BadRequest("The appointment is missing.");
+                lock (store.Sync)
+                {
+                    if (!CanEdit(store, Me(h, store), userId)) return Forbidden();
+                    var appointment = new JObject();
+                    var error = Fill(appointment, body, userId);
+                    if (error != null) return BadRequest(error);
+                    return Json.Result(Shown(store.Add("appointments", appointment)));
+                }
+            });
+
+            api.MapPut("/v1/members/appointments/{userId:int}/{apptId:int}", async (int userId, int apptId, HttpContext h) =>
+            {
+                var body = await Json.Read(h.Request) as JObject;
+                if (body == null) return BadRequest("The appointment is missing.");
+                lock (store.Sync)
+                {
+                    if (!CanEdit(store, Me(h, store), userId)) return Forbidden();
+                    var appointment = store.Find("appointments", apptId);
+                    if (appointment == null || (int)appointment["userProfileId"] != userId) return NotFound("No such appointment.");
+                    var error = Fill(appointment, body, userId);
+                    return error != null ? BadRequest(error) : Json.Result(Shown(appointment));
                 }
             });
 

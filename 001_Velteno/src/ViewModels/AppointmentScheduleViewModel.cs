@@ -6,6 +6,7 @@ using System.Windows.Input;
 using Acr.UserDialogs;
 using GalaSoft.MvvmLight.Command;
 using GalaSoft.MvvmLight.Ioc;
+using Newtonsoft.Json;
 using Plugin.Calendars.Abstractions;
 using Velteno.Models;
 using Velteno.Models.Appointments;
@@ -23,8 +24,8 @@ namespace Velteno.ViewModels
 {
     /// <summary>
     /// Shared by the three schedule pages: who, when and with whom (1), the reasons (2) and the
-    /// help wanted (3). Scheduling saves the appointment to the device calendar and into the
-    /// appointments list and its cached response.
+    /// help wanted (3). Scheduling saves the appointment at the server, then to the device
+    /// calendar and into the appointments list and its cached response.
     /// </summary>
     public class AppointmentScheduleViewModel : VeltenoViewModelBase
     {
@@ -293,6 +294,16 @@ namespace Velteno.ViewModels
                 amazeCheckList = _editEvent?.amazeCheckList,
                 appointmentReview = _editEvent?.appointmentReview,
             };
+
+            // A new appointment is posted to the member's appointments, an edit is put to its own
+            // address; the server's answer, with its id, is what the list and cache keep.
+            var json = JsonConvert.SerializeObject(appointment);
+            var response = IsFromEdit
+                ? await ApiManager.Invoke($"{URLManager.GetAppointmentsUrl(userId)}/{appointment.id}", ApiType.Put, typeof(AppointmentModel), json)
+                : await ApiManager.Invoke(URLManager.GetAppointmentsUrl(userId), ApiType.Post, typeof(AppointmentModel), json);
+            if (!response.Item2)
+                return;
+            appointment = (AppointmentModel)response.Item1;
 
             var status = await CalendarManager.CheckCalendarPermissionBeforeSyncAsync();
             if (status == Plugin.Permissions.Abstractions.PermissionStatus.Granted)

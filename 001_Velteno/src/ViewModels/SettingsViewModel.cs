@@ -325,6 +325,7 @@ namespace Velteno.ViewModels
             get => _selectedPrivacyIndex;
             set
             {
+                var unchanged = value == _selectedPrivacyIndex;
                 _selectedPrivacyIndex = value;
                 RaisePropertyChanged(() => SelectedPrivacyIndex);
                 // Index 0 is never sent to the server.
@@ -335,9 +336,10 @@ namespace Velteno.ViewModels
 
                 string neutralPrivacy = _selectedPrivacyIndex == 3 ? PRIVILEDGES.STANDARD_Neutral : _selectedPrivacyIndex == 2 ? PRIVILEDGES.VIEW_Neutral : PRIVILEDGES.PRIVATE_Neutral;
 
-                // Ends early when the choice already matches the user's privilege, so the initial
-                // load in LoadSettingsData does not send a PUT.
-                if (neutralPrivacy == DataHolder.Instance.User.assignedPrivilege)
+                // Ends early while LoadSettingsData sets the index, when the picker's binding hands
+                // the same index back, and when the choice already matches the user's privilege, so
+                // opening Settings does not send a PUT.
+                if (_ignoreToggles || unchanged || neutralPrivacy == DataHolder.Instance.User.assignedPrivilege)
                 {
                     return;
                 }

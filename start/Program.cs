@@ -26,6 +26,8 @@ namespace Velteno.Start
         {
             phone.Start();
             DependencyService.RegisterSingleton<IAmazeLannolia>(new AmazeLannolia());
+            if (DependencyService.Get<Xamarin.Forms.Internals.IDeserializer>().DeserializePropertiesAsync().Result?.TryGetValue(Utils.Constants.KEY_AMAZE_LANGUAGE, out var language) == true)
+                Resx.LocalizationResourceManager.Instance.SetCulture(System.Globalization.CultureInfo.GetCultureInfo((string)language));
 
             var app = new App(link);
             phone.Load(app);

@@ -50,6 +50,8 @@ namespace Velteno.Tests
 			var screen = app.Do ("tap Listo");
 			Assert.Contains ("== LoginPage ==", screen);
 			Assert.Contains ("Iniciar sesión", screen);
+			app.Restart ();
+			Assert.Contains ("Iniciar sesión", app.Screen);
 		}
 
 		[Fact]

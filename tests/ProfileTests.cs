@@ -89,6 +89,7 @@ namespace Velteno.Tests
 			app.Do ("pick Selected month MAR");
 			app.Do ("pick Selected day 9");
 			app.Do ("type Email address alex.avery@mail.example");
+			Assert.Contains ("Street address...: \"1600 Larimer St Apt 4B\"", app.Do ("toggle Same as Jordan's"));
 			app.Answer ("Done adding");
 			app.Do ("tap Save Family Member");
 			var alex = Row (app, "users", u => (string) u ["firstName"] == "Alex");
@@ -264,7 +265,8 @@ namespace Velteno.Tests
 		public void SettingsChangePrivacyAndLanguage ()
 		{
 			using var app = LoggedIn ("casey", "Velteno456");
-			var screen = Menu (app, "Settings");
+			Assert.DoesNotContain ("Manage Subscriptions", app.Do ("tap menu"));
+			var screen = app.Do ("tap Settings");
 			Assert.Contains ("Calendars: on (switch)", screen);
 			screen = app.Do ("pick \"Select #2\" View");
 			Assert.Contains ("Permission updated.", screen);

@@ -1,9 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
-using GalaSoft.MvvmLight.Ioc;
 using Newtonsoft.Json.Linq;
-using Velteno.ViewModels;
 using Xunit;
 
 namespace Velteno.Tests
@@ -87,6 +85,7 @@ namespace Velteno.Tests
 			app.Do ("type Description... Cough at night");
 			app.Do ("tap Start Recording");
 			Assert.Contains ("Audio_1.wav", app.Do ("tap Stop Recording"));
+			Assert.True (File.Exists (Path.Combine (app.Phone.DataDirectory, "Documents", "Audio_1.wav")));
 			app.Do ("tap Submit");
 
 			var notes = Notes (app);
@@ -262,8 +261,8 @@ namespace Velteno.Tests
 		{
 			using var app = Open ("Medical Price Shopping");
 			app.Do ("type Radius (miles) 5");
-			// The text screen does not list the test name box's suggestions; this is what picking one sets.
-			SimpleIoc.Default.GetInstance<MedicalPriceShopperViewModel> ().SelTest = "MRI knee without contrast - 73721";
+			Assert.Contains ("(suggestions: MRI brain without contrast - 70551 | MRI knee without contrast - 73721)", app.Do ("type Test name mri"));
+			app.Do ("pick Test name MRI knee");
 			var screen = app.Do ("tap Search");
 			Assert.Contains ("Denver Health Imaging", screen);
 			Assert.Contains ("Cherry Creek Diagnostics", screen);

@@ -56,6 +56,8 @@ namespace Handset
             Current = this;
             Dialogs.Attach();
             Directory.CreateDirectory(DataDirectory);
+            // The app's documents folder (SpecialFolder.MyDocuments) is its own and always there, as on Android.
+            Environment.SetEnvironmentVariable("XDG_DOCUMENTS_DIR", Directory.CreateDirectory(Path.Combine(DataDirectory, "Documents")).FullName);
             Loop.Enter();
             Network.Watch();
             Device.PlatformServices = new PlatformServices(this);

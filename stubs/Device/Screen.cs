@@ -350,11 +350,24 @@ namespace Handset
         static TapGestureRecognizer TapOf(Element element) =>
             (element as View)?.GestureRecognizers.OfType<TapGestureRecognizer>().FirstOrDefault();
 
-        static Action TapAction(TapGestureRecognizer tap, View view) => () => tap.SendTapped(view);
+        /// <summary>A tap on the view: every tap handler it carries, in order.</summary>
+        static Action TapAction(View view) => () =>
+        {
+            foreach (var tap in view.GestureRecognizers.OfType<TapGestureRecognizer>().ToList())
+                tap.SendTapped(view);
+        };
 
         static IEnumerable<Element> Children(Element element) => ((IElementController)element).LogicalChildren;
 
-        static bool Visible(Element element) => !(element is VisualElement visual) || visual.IsVisible;
+        /// <summary>Shown, and not of height 0: neither asked to be nor in grid rows all 0 high.</summary>
+        static bool Visible(Element element) =>
+            !(element is VisualElement visual) || visual.IsVisible && visual.HeightRequest != 0 && !(visual.Parent is Grid grid && ZeroRows(grid, visual));
+
+        static bool ZeroRows(Grid grid, BindableObject child)
+        {
+            var rows = grid.RowDefinitions.Skip(Grid.GetRow(child)).Take(Grid.GetRowSpan(child)).ToList();
+            return rows.Count == Grid.GetRowSpan(child) && rows.All(r => r.Height.IsAbsolute && r.Height.Value == 0);
+        }
 
         static string LabelText(Label label)
         {
@@ -418,7 +431,7 @@ namespace Handset
                         if (string.IsNullOrEmpty(text))
                             return;
                         var tap = TapOf(label);
-                        var action = tap != null ? TapAction(tap, label) : inheritedTap;
+                        var action = tap != null ? TapAction(label) : inheritedTap;
                         items.Add(new Item { Line = action != null ? "<" + text + ">" : text, Name = text, Element = label, Tap = action });
                         return;
                     }
@@ -443,6 +456,8 @@ namespace Handset
                 case Entry entry:
                     AddField(items, entry, entry.Placeholder, entry.IsPassword ? new string('*', entry.Text?.Length ?? 0) : entry.Text, "entry",
                         text => { Focus(entry, true); entry.Text = text; Focus(entry, false); }, Entry.TextProperty);
+                    if (entry is Xfx.XfxComboBox combo)
+                        AddSuggestions(items.Last(), combo);
                     return;
                 case Editor editor:
                     AddField(items, editor, editor.Placeholder, editor.Text, "editor", text => { Focus(editor, true); editor.Text = text; Focus(editor, false); }, Editor.TextProperty);
@@ -462,19 +477,15 @@ namespace Handset
                     {
                         var name = !string.IsNullOrEmpty(picker.Title) ? picker.Title
                             : BoundName(picker, Picker.SelectedIndexProperty) ?? BoundName(picker, Picker.SelectedItemProperty) ?? LastLabel(items) ?? picker.AutomationId ?? "picker";
-                        var shown = picker.Items.Take(20).ToList();
                         var selected = picker.SelectedIndex >= 0 && picker.SelectedIndex < picker.Items.Count ? picker.Items[picker.SelectedIndex] : "";
                         items.Add(new Item
                         {
-                            Line = name + ": " + selected + " (picker: " + string.Join(" | ", shown) + (picker.Items.Count > shown.Count ? " | ... " + (picker.Items.Count - shown.Count) + " more" : "") + ")",
+                            Line = name + ": " + selected + " (picker: " + Listed(picker.Items) + ")",
                             Name = name,
                             Element = picker,
                             Pick = text =>
                             {
-                                var wanted = Normal(text);
-                                var index = picker.Items.Select(Normal).ToList().FindIndex(i => i == wanted);
-                                if (index < 0)
-                                    index = picker.Items.Select(Normal).ToList().FindIndex(i => i.StartsWith(wanted));
+                                var index = Choose(picker.Items, text);
                                 if (index < 0)
                                     return false;
                                 picker.SelectedIndex = index;
@@ -513,7 +524,7 @@ namespace Handset
                 case Image image:
                     {
                         var tap = TapOf(image);
-                        var action = tap != null ? TapAction(tap, image) : inheritedTap;
+                        var action = tap != null ? TapAction(image) : inheritedTap;
                         var name = ImageName(image.Source);
                         if (action != null && name != null && !image.InputTransparent)
                             items.Add(new Item { Line = "<" + name + ">", Name = name, Element = image, Tap = action });
@@ -559,7 +570,7 @@ namespace Handset
             {
                 var texts = Texts(element);
                 var name = texts.Count > 0 ? string.Join(" ", texts) : LastLabel(items) ?? checkView.AutomationId ?? "check box";
-                Action toggle = ownTap != null ? TapAction(ownTap, checkView) : () => checkedProperty.SetValue(element, !(bool)checkedProperty.GetValue(element));
+                Action toggle = ownTap != null ? TapAction(checkView) : () => checkedProperty.SetValue(element, !(bool)checkedProperty.GetValue(element));
                 items.Add(new Item { Line = name + ": " + ((bool)checkedProperty.GetValue(element) ? "on" : "off") + " (check box)", Name = name, Element = element, Toggle = toggle, Tap = toggle });
                 return;
             }
@@ -568,10 +579,10 @@ namespace Handset
                 var texts = Texts(element);
                 var name = texts.Count > 0 ? string.Join(" | ", texts) : FirstImage(element);
                 if (name != null)
-                    items.Add(new Item { Line = "<" + name + ">", Name = name, Element = element, Tap = TapAction(ownTap, (View)element) });
+                    items.Add(new Item { Line = "<" + name + ">", Name = name, Element = element, Tap = TapAction((View)element) });
                 return;
             }
-            var tapHere = ownTap != null ? TapAction(ownTap, (View)element) : inheritedTap;
+            var tapHere = ownTap != null ? TapAction((View)element) : inheritedTap;
             foreach (var child in Children(element).ToList())
                 Walk(child, items, tapHere);
         }
@@ -599,6 +610,35 @@ namespace Handset
             var name = !string.IsNullOrEmpty(placeholder) ? placeholder : BoundName(view, valueProperty) ?? LastLabel(items) ?? view.AutomationId ?? kind;
             var locked = !view.IsEnabled || view is InputView input && input.IsReadOnly;
             items.Add(new Item { Line = name + ": \"" + value + "\" (" + kind + (locked ? ", read-only" : "") + ")", Name = name, Element = view, Type = type });
+        }
+
+        /// <summary>The suggestions a combo box drops down for its text, listed after it; pick chooses one as a finger does.</summary>
+        static void AddSuggestions(Item field, Xfx.XfxComboBox combo)
+        {
+            var suggestions = combo.Suggestions.ToList();
+            if (suggestions.Count > 0)
+                field.Line += " (suggestions: " + Listed(suggestions) + ")";
+            field.Pick = text =>
+            {
+                var index = Choose(suggestions, text);
+                if (index < 0)
+                    return false;
+                combo.SelectedItem = suggestions[index];
+                return true;
+            };
+        }
+
+        /// <summary>The first 20 items, joined with " | ", and how many more there are.</summary>
+        static string Listed(IList<string> items) =>
+            string.Join(" | ", items.Take(20)) + (items.Count > 20 ? " | ... " + (items.Count - 20) + " more" : "");
+
+        /// <summary>The index of the item named text (else of the first that starts with it), or -1.</summary>
+        static int Choose(IList<string> items, string text)
+        {
+            var names = items.Select(Normal).ToList();
+            var wanted = Normal(text);
+            var index = names.FindIndex(i => i == wanted);
+            return index >= 0 ? index : names.FindIndex(i => i.StartsWith(wanted));
         }
 
         /// <summary>A text-less button drawn over a picture takes the picture's name (back, menu, ...).</summary>

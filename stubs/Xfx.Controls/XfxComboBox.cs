@@ -29,7 +29,8 @@ namespace Xfx
     }
 
     /// <summary>
-    /// The items that SortingAlgorithm keeps for the typed text are the suggestions; choosing one sets SelectedItem and the text.
+    /// The items that SortingAlgorithm keeps for the typed text are the suggestions; choosing one sets SelectedItem and the text,
+    /// and the list closes until the text is changed.
     /// </summary>
     public class XfxComboBox : XfxEntry
     {
@@ -63,7 +64,7 @@ namespace Xfx
         }
 
         public ICollection<string> Suggestions =>
-            string.IsNullOrEmpty(Text) || ItemsSource == null
+            string.IsNullOrEmpty(Text) || ItemsSource == null || Text == SelectedItem?.ToString()
                 ? new List<string>()
                 : SortingAlgorithm(Text, ItemsSource.Cast<object>().Select(x => x.ToString()).ToList());
     }

@@ -148,9 +148,10 @@ namespace Velteno.Tests
 			using var app = new AppHarness ();
 			app.LogIn ("casey", "Velteno456");
 
-			app.Do ("tap menu");
+			var screen = app.Do ("tap menu");
 
-			Assert.Equal (0, GalaSoft.MvvmLight.Ioc.SimpleIoc.Default.GetInstance<ViewModels.SliderMenuViewModel> ().InsuredLabelHeight);
+			Assert.DoesNotContain ("Manage Subscriptions", screen);
+			Assert.DoesNotContain ("Add Family Member", screen);
 			Assert.False (app.App.Properties [Constants.KEY_INSURED] as bool?);
 		}
 	}

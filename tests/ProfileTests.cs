@@ -88,6 +88,7 @@ namespace Velteno.Tests
 			app.Do ("pick Selected month MAR");
 			app.Do ("pick Selected day 9");
 			app.Do ("type Email address alex.avery@mail.example");
+			Assert.Contains ("Street address...: \"1600 Larimer St Apt 4B\"", app.Do ("toggle Same as Jordan's"));
 			app.Answer ("Done adding");
 			app.Do ("tap Save Family Member");
 			var alex = Row (app, "users", u => (string) u ["firstName"] == "Alex");

@@ -204,7 +204,7 @@ namespace Velteno.Tests
 			app.LogIn ();
 			Assert.Contains ("== < ViewMedicaPage ==", app.Do ("link https://invite-links.example/VideoLibrary"));
 			app.Do ("back");
-			Assert.Contains ("== < MessagesDetail ==", app.Do ("link https://invite-links.example/Messages"));
+			Assert.Contains ("== MessagesDetail ==", app.Do ("link https://invite-links.example/Messages"));
 			app.Do ("back");
 			Assert.Contains ("You are already signed in. Please sign out first to complete sign up.", app.Do ("link https://invite-links.example/?user=1004&code=SAMINVITE24&rs=0"));
 		}

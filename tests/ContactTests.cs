@@ -292,6 +292,38 @@ namespace Velteno.Tests
 		}
 
 		[Fact]
+		public void SendTheCareTeamAMessageWithAttachments ()
+		{
+			using var app = new AppHarness ();
+			app.LogIn ();
+			app.Do ("tap Send Us a Message");
+			Assert.Contains ("== ContactPage ==", app.Do ("back"));
+			TapGuardEnds (app);
+			app.Do ("tap Send Us a Message");
+			var files = new[] { "velteno-bp-", "velteno-lab-" }.Select (n => Path.Combine (Path.GetTempPath (), n + Guid.NewGuid ().ToString ("N") + ".txt")).ToArray ();
+			try {
+				foreach (var file in files) {
+					File.WriteAllText (file, "reading");
+					app.Do ("tap attachment circle");
+					app.Answer ("Document");
+					app.Answer (file);
+				}
+				app.Do ("type Type your message here... Please look at my readings.");
+				var screen = app.Do ("tap Submit");
+				Assert.Contains ("Thank you! Your message has been sent.", screen);
+				Assert.Contains ("== ContactPage ==", screen);
+			} finally {
+				foreach (var file in files)
+					File.Delete (file);
+			}
+			lock (app.Store.Sync) {
+				var note = Assert.Single (app.Store.Where ("notes", n => (string) n["body"] == "Please look at my readings."));
+				Assert.True ((bool) note["shared"]);
+				Assert.Equal (files.Select (Path.GetFileName), note["d_AttachmentList"].Select (a => (string) a["key"]));
+			}
+		}
+
+		[Fact]
 		public void LiveSupportHoursDecideWhetherACallIsOffered ()
 		{
 			using var app = new AppHarness ();

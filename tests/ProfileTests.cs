@@ -58,12 +58,17 @@ namespace Velteno.Tests
 			app.Do ("tap Profile");
 			app.Do ("tap Casey Avery");
 			app.Do ("tap Edit");
+			app.Do ("tap button");
+			Assert.Contains ("== EditProfilePage ==", app.Do ("back"));
+			app.Do ("tap button");
+			Assert.Contains ("Company: \"Summit Mutual\"", app.Do ("tap Summit Mutual"));
 			app.Do ("type Mobile number 3035550111");
 			app.Do ("type Member ID RMH100234599");
 			app.Do ("tap Save Family Member");
 			var casey = User (app, 1002);
 			Assert.Equal ("3035550111", (string) casey ["mobileNumber"]);
 			Assert.Equal ("RMH100234599", (string) casey ["userInsurance"] [0] ["insurancePlanId"]);
+			Assert.Equal ("Summit Mutual", (string) casey ["userInsurance"] [0] ["insuranceCompanyName"]);
 
 			app.Do ("tap Profile");
 			app.Do ("tap Casey Avery");

@@ -270,7 +270,7 @@ namespace Velteno
                     deepLink = link;
                     return;
                 }
-                ((INavigationService)SimpleIoc.Default.GetInstance<INavigationService>()).GoTo(typeof(MessagesDetail), false);
+                ((INavigationService)SimpleIoc.Default.GetInstance<INavigationService>()).GoTo(typeof(MessagesDetail));
                 return;
             }
 

@@ -69,7 +69,7 @@ namespace Velteno.Utils
             var navigationService = SimpleIoc.Default.GetInstance<INavigationService>();
             var webViewModelObj = SimpleIoc.Default.GetInstance<WebViewModel>();
             webViewModelObj.Url = uri.OriginalString;
-            navigationService.GoTo(typeof(WebPage), false);            
+            navigationService.GoTo(typeof(WebPage));            
         });
         /// <summary>
         /// Splits the string into plain text sections and link sections

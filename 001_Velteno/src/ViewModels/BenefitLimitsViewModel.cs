@@ -407,7 +407,7 @@ namespace Velteno.ViewModels
             MiniStatementCommand = new RelayCommand(() =>
             {
                 AmazeLogger.LogClick(MemberActions.MiniStatement, ScreenName.BenefitLimits);
-                _navigationService.GoBack();
+                _navigationService.GoBack(false);
             });
         }
 
@@ -780,7 +780,7 @@ namespace Velteno.ViewModels
             LeftMenuItemCommand = new RelayCommand(() =>
             {
                 AmazeLogger.LogClick(MemberActions.Back, ScreenName.BenefitLimits);
-                _navigationService.GoBack();
+                _navigationService.GoBack(false);
             });
         }
 

@@ -95,7 +95,7 @@ namespace Velteno.ViewModels
             // Passes true because this page already holds the decrypted item, avoiding a second
             // decrypt request.
             addPageVm.PopulateModel(customButton, true);
-            _navigationService.GoTo(typeof(CustomButtonAddPage), false);
+            _navigationService.GoTo(typeof(CustomButtonAddPage));
         }
 
         public void OnDeleteClicked()

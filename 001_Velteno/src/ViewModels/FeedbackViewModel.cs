@@ -152,7 +152,7 @@ namespace Velteno.ViewModels
             AmazeLogger.LogClick(MemberActions.Back, ScreenName.SendUsAMessage);
 			localFiles.Clear();
 			Fileslist.Clear();
-            _navigationService.GoBack(false);
+            _navigationService.GoBack();
         }
 
 		private bool VerifyInputs()
@@ -274,7 +274,7 @@ namespace Velteno.ViewModels
 						localFiles.Clear();
 						Fileslist.Clear();
 						await UserDialogs.Instance.AlertAsync(StringResources.GetFormattedMsg(64,AppResources.FEEDBACK_SUBMITTED_1), AppResources.Amaze, AppResources.Okay);
-						_navigationService.GoBack(false);
+						_navigationService.GoBack();
 					}
 				}
 			}

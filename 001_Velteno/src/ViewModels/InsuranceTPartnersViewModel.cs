@@ -126,18 +126,14 @@ namespace Velteno.ViewModels
         public int InsuranceIndex { get; set; }
 
         /// <summary>
-        /// Only the onboarding flow opens this page modally, so going back must use the same
-        /// modality.
+        /// Onboarding, profile edit and adding a family member all open this page modally, so
+        /// going back must use the same modality.
         /// </summary>
         bool IsModal
         {
             get
             {
-                if (isFromEdit == 0)
-                {
-                    return true;
-                }
-                return false;
+                return true;
             }
         }
         public bool NetworkState

@@ -71,7 +71,7 @@ namespace Velteno.ViewModels
                     return;
                 }
                 SimpleIoc.Default.GetInstance<SurveyViewModel>().IsModal = false;
-                _navigationService.GoTo(typeof(PAMPage));
+                _navigationService.GoTo(typeof(PAMPage), false);
             });
 
             TabCommand = new RelayCommand(() =>

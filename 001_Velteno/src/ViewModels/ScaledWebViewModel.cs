@@ -1,7 +1,9 @@
+using System.Linq;
 using System.Windows.Input;
 using GalaSoft.MvvmLight.Command;
 using Velteno.Services;
 using Velteno.Utils;
+using Velteno.Views.General;
 using Xamarin.Forms;
 
 namespace Velteno.ViewModels
@@ -38,8 +40,9 @@ namespace Velteno.ViewModels
             {
                 AmazeLogger.LogClick(MemberActions.Back, ScreenName.ResetPassword);
                 // Url is changed after navigating back so the next visit from the about page
-                // returns to the symptom checker page.
-                _navigationService.GoBack(false);
+                // returns to the symptom checker page. The page is opened modally by some screens
+                // and pushed by others; it closes the way it came.
+                _navigationService.GoBack(Application.Current.MainPage.Navigation.ModalStack.LastOrDefault() is ScaledWebPage);
                 if (Url == Constants.ABOUT_SYMPTOM_CHECKER)
                 {
                     Url = Constants.BASE_APP + "/Dashboard/SymptomChecker";

@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Windows.Input;
 using GalaSoft.MvvmLight.Command;
 using Velteno.Services;
@@ -45,7 +46,9 @@ namespace Velteno.ViewModels
                 // ShowSymptomCheckerSource is true; otherwise it is logged as the generic web
                 // screen.
                 AmazeLogger.LogClick(MemberActions.Back, ShowSymptomCheckerSource ? ScreenName.SymptomChecker : ScreenName.Web);
-                _navigationService.GoBack(false);
+                // The page is opened modally by some screens and pushed by others; it closes the
+                // way it came.
+                _navigationService.GoBack(Xamarin.Forms.Application.Current.MainPage.Navigation.ModalStack.LastOrDefault() is WebPage);
             });
         }
 

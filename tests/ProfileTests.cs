@@ -222,6 +222,10 @@ namespace Velteno.Tests
 		public void ProviderFoundInTheRegistryIsAdded ()
 		{
 			using var app = LoggedIn ();
+			app.Do ("tap Health");
+			app.Do ("tap Riley Avery");
+			Assert.DoesNotContain ("MARIA LOPEZ", app.Do ("tap MY PROVIDERS"));
+			app.Do ("back");
 			var screen = Menu (app, "My Providers");
 			Assert.Contains ("MARIA LOPEZ | Family Medicine", screen);
 			app.Do ("tap Look up my provider");

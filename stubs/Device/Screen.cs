@@ -308,15 +308,15 @@ namespace Handset
             var overlayTapped = phone.OverlayTapped;
             if (overlay != null)
                 items.Add(new Item { Line = "<" + overlay + ">", Name = overlay, Tap = overlayTapped, Indented = false });
-            var body = new List<Item>();
-            if (leaf is ContentPage content && content.Content != null)
-                Walk(content.Content, body, null);
-            items.AddRange(body);
+            // An open slide menu lies over the page, so it comes first: a tap goes to its row before the page's.
             if (leaf is MenuContainerPage menuPage && menuPage.SlideMenu != null && menuPage.SlideMenu.IsShown)
             {
                 items.Add(new Item { Line = "Menu:", Indented = false });
                 Walk(menuPage.SlideMenu, items, null);
+                items.Add(new Item { Line = "Page:", Indented = false });
             }
+            if (leaf is ContentPage content && content.Content != null)
+                Walk(content.Content, items, null);
             items.RemoveAll(i => i.Line == null && i.Tap == null && i.Type == null && i.Pick == null && i.Toggle == null);
             foreach (var same in items.Where(i => i.Line != null && i.Name != null && (i.Type != null || i.Pick != null || i.Toggle != null))
                 .GroupBy(i => Normal(i.Name)).Where(g => g.Count() > 1))

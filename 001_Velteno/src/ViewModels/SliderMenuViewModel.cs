@@ -177,6 +177,7 @@ namespace Velteno.ViewModels
                     break;
                 case "My Providers":
                     MyProvidersViewModel myProvidersVM = SimpleIoc.Default.GetInstance<MyProvidersViewModel>();
+                    myProvidersVM.SelectedTab = 0;
                     myProvidersVM.ShowLeftView = false;
                     myProvidersVM.FindProviderExpand = false;
                     myProvidersVM.FromAppointmentScreen = 0;

@@ -118,7 +118,7 @@ namespace Velteno.Tests
 			app.Do ("tap Riley Avery");
 			app.Do ("tap Share via email");
 			app.Answer ("not-an-address");
-			Assert.Contains ("Please enter a valid email address", app.Screen);
+			Assert.Contains ("Share Health Summary: Please enter a valid email address", app.Screen);
 			app.Answer ("riley@mail.example");
 			Assert.Contains ("could not be shared", app.Screen);
 			lock (app.Store.Sync)

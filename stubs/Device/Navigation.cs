@@ -22,7 +22,7 @@ namespace Handset
 
         public Task PushModalAsync(Page page, bool animated)
         {
-            modals.Add(page);
+            OnMainThread(() => modals.Add(page));
             return Task.CompletedTask;
         }
 
@@ -32,8 +32,17 @@ namespace Handset
         {
             var top = modals.LastOrDefault();
             if (top != null)
-                modals.Remove(top);
+                OnMainThread(() => modals.Remove(top));
             return Task.FromResult(top);
+        }
+
+        /// <summary>The platform changes its views on the main thread: a change asked for on another thread (a call hub's event) is handed to it.</summary>
+        static void OnMainThread(Action change)
+        {
+            if (Phone.Current.Loop.IsMainThread)
+                change();
+            else
+                Phone.Current.Loop.Post(change);
         }
 
         static Exception NotGlobal(string call) => new InvalidOperationException(call + " is not supported globally on Android, please use a NavigationPage.");

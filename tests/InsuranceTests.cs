@@ -150,6 +150,12 @@ namespace Velteno.Tests
 			Assert.Contains ("Total charge amount: 330.00 USD", screen);
 			Assert.Contains ("Insurance ID: RMH100234501", screen);
 			Assert.Contains ("Insurance group number: G-7781", screen);
+			app.Do ("back");
+			screen = app.Do ("tap Casey Avery");
+			Assert.Contains ("Nov 10 | TRK012348 | Pending/In Process | 210.00 USD", screen);
+			Assert.DoesNotContain ("TRK012345", screen);
+			Assert.Contains ("Mar 01 | TRK012345", app.Do ("tap Jordan Avery"));
+			Assert.Empty (app.Errors);
 		}
 
 		[Fact]

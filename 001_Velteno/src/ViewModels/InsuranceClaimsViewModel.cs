@@ -93,6 +93,9 @@ namespace Velteno.ViewModels
             if (_flag)
                 return;
             _flag = true;
+            // Cleared only when a load starts: the tab strip runs its command twice for one tap,
+            // and the claims worker of the first run reads the provider.
+            DataHolder.Instance.PrimaryProvider = null;
 
             await LoadPrimaryProvider();
         }
@@ -254,6 +257,7 @@ namespace Velteno.ViewModels
                     AmazeLogger.LogClick(MemberActions.SwitchToFamilyMember, ScreenName.ClaimsList);
                     User = DataHolder.Instance.FamilyMembers[SelectedTab];
                 }
+                SelectedClaimIndex = 0;
                 LoadUserDataFromPokitdok();
             });
             SelectedClaimCommand = new RelayCommand(async () =>
@@ -274,7 +278,6 @@ namespace Velteno.ViewModels
         {
             if (ValidateUser())
             {
-                DataHolder.Instance.PrimaryProvider = null;//this will cause the network to be called again for user's primary provider
                 await LoadUserData();
             }
         }

@@ -228,6 +228,9 @@ namespace Velteno.Tests
 			app.Do ("back");
 			var screen = Menu (app, "My Providers");
 			Assert.Contains ("MARIA LOPEZ | Family Medicine", screen);
+			app.Do ("tap MARIA LOPEZ");
+			app.Answer ("Remove");
+			Assert.DoesNotContain ("MARIA LOPEZ", app.Do ("tap Remove"));
 			app.Do ("tap Look up my provider");
 			app.Do ("type Last name Lopez");
 			app.Do ("pick State CO");
@@ -239,6 +242,7 @@ namespace Velteno.Tests
 			Assert.Contains ("== < MyProvidersPage ==", screen);
 			Assert.Contains ("EMILY LOPEZ | Physical Therapist", screen);
 			Assert.NotNull (Row (app, "providers", p => (int) p ["userProfileId"] == 1001 && (string) p ["firstName"] == "EMILY"));
+			Assert.Contains ("Set as Primary: on", app.Do ("tap EMILY LOPEZ"));
 		}
 
 		[Fact]

@@ -359,9 +359,9 @@ namespace Handset
 
         static IEnumerable<Element> Children(Element element) => ((IElementController)element).LogicalChildren;
 
-        /// <summary>Shown, and not of height 0: neither asked to be nor in grid rows all 0 high.</summary>
+        /// <summary>Shown, and not of height 0: neither asked to be (unless it expands into the room left) nor in grid rows all 0 high.</summary>
         static bool Visible(Element element) =>
-            !(element is VisualElement visual) || visual.IsVisible && visual.HeightRequest != 0 && !(visual.Parent is Grid grid && ZeroRows(grid, visual));
+            !(element is VisualElement visual) || visual.IsVisible && (visual.HeightRequest != 0 || visual is View view && view.VerticalOptions.Expands) && !(visual.Parent is Grid grid && ZeroRows(grid, visual));
 
         static bool ZeroRows(Grid grid, BindableObject child)
         {

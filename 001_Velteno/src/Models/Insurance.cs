@@ -104,13 +104,12 @@ namespace Velteno.Models
         }
 
         /// <summary>
-        /// A block counts as usable only when its limit amount is present; the applied amount is
-        /// not checked, so a block with a limit but no applied section still reaches
-        /// applied.amount.
+        /// A block counts as usable only when its limit amount and its applied section are
+        /// present.
         /// </summary>
         private bool IsValidData(PokitDok.Network network)
         {
-			if (network == null || network.limit == null || network.limit.amount == null)
+			if (network == null || network.limit == null || network.limit.amount == null || network.applied == null)
 			{
 				return false;
 			}

@@ -112,6 +112,7 @@ namespace Velteno.Models
 				OnPropertyChanged("ReadNotExpand");
 				OnPropertyChanged("ShowAttachment");
 				OnPropertyChanged("AttachmentName");
+				OnPropertyChanged("CellHeight");
 			}
 		}
 

@@ -154,8 +154,7 @@ namespace Velteno.Models
         }
 
         /// <summary>
-        /// Every property derived from the expand state is raised here; CellHeight, which also
-        /// depends on it, is not among them.
+        /// Every property derived from the expand state is raised here, CellHeight included.
         /// </summary>
         public bool ExpandCell
         {
@@ -173,6 +172,7 @@ namespace Velteno.Models
                 OnPropertyChanged("ReadNotExpand");
                 OnPropertyChanged("ShowAttachment");
                 OnPropertyChanged("AttachmentName");
+                OnPropertyChanged("CellHeight");
             }
         }
 

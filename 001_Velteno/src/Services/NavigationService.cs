@@ -61,7 +61,7 @@ namespace Velteno.Services
                 try
                 {
                     var navV = Application.Current.MainPage as TabbedPage;
-                    cp = navV.CurrentPage as NavigationPage;
+                    cp = navV.CurrentPage as NavigationPage ?? Application.Current.MainPage;
                 }
                 catch (Exception)
                 {
@@ -86,7 +86,7 @@ namespace Velteno.Services
                 try
                 {
                     var navV = Application.Current.MainPage as TabbedPage;
-                    cp = navV.CurrentPage as NavigationPage;
+                    cp = navV.CurrentPage as NavigationPage ?? Application.Current.MainPage;
                 }
                 catch (Exception)
                 {
@@ -204,11 +204,11 @@ namespace Velteno.Services
 
         public Page GetCurrentPage()
         {
-            // Returns the first entry of each stack, the bottom page, falling back to the modal
-            // stack and then the application's main page.
-            var p = _navigation?.NavigationStack?.FirstOrDefault();
+            // Returns the last entry of each stack, the top page, checking the modal stack first,
+            // then the navigation stack and then the application's main page.
+            var p = _navigation?.ModalStack?.LastOrDefault();
             if (p == null)
-                p = _navigation?.ModalStack?.FirstOrDefault();
+                p = _navigation?.NavigationStack?.LastOrDefault();
             if (p == null)
                 p = (Application.Current as App).MainPage;
             return p;

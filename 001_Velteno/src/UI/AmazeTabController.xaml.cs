@@ -102,7 +102,7 @@ namespace Velteno.UI
                             BindingContext = new AmazeTabViewModel()
                             {
                                 Title = headerStrings[i].firstName + " " + headerStrings[i].lastName,
-                                IsChild = !Utility.IsMature(headerStrings[i].dateOfBirth.Value),
+                                IsChild = headerStrings[i].dateOfBirth.HasValue && !Utility.IsMature(headerStrings[i].dateOfBirth.Value),
                                 IsSelected = amazeTabController.SelectedTab == i
                             }
                         });
@@ -138,7 +138,7 @@ namespace Velteno.UI
         {
             // Indexes past the last tab are ignored, for instance a selection set before Source
             // has any tabs.
-            if (index >= amazeTabs.Count)
+            if (index < 0 || index >= amazeTabs.Count)
                 return;
             for (int i = 0; i < amazeTabs.Count; i++)
             {

@@ -128,7 +128,7 @@ namespace Velteno.UI
             {
                 SetValue(CheckedProperty, value);
 
-                this.CheckedChanged += OnCheckedValue;
+                this.CheckedChanged?.Invoke(this, new EventArgs<bool>(value));
             }
         }
 

@@ -9,6 +9,7 @@ namespace Velteno.UI
         /// </summary>
         public ClaimDetailHeaderCell()
         {
+            InitializeComponent();
         }
     }
 }

@@ -27,7 +27,7 @@ namespace Velteno.UI.DataTemplateSelectors
 
             if (!read)
             {
-                return this.ReadTemplate;
+                return this.UnreadTemplate;
             }
 
             // ExpandCell is only reached after the read check, and ExpandTemplate takes priority

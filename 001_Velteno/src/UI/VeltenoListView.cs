@@ -27,7 +27,7 @@ namespace Velteno.UI
         {
             if (e.Item == null) return;
             // With no command, or one that refuses, the tap is ignored and the row stays selected.
-            if (ItemClickCommand == null || !ItemClickCommand.CanExecute(e))
+            if (ItemClickCommand == null || !ItemClickCommand.CanExecute(e.Item))
                 return;
 
             ItemClickCommand.Execute(e.Item);

@@ -368,7 +368,7 @@ namespace Velteno.Utils
 				}
 				else if (await UserDialogs.Instance.ConfirmAsync(AppResources.CameraCantInitializeTryAgain, AppResources.Amaze, AppResources.Retry, AppResources.Cancel))
 				{
-					return await SetupLocalRenderer();
+					return await SwitchToVideoCall(IsEnabledByPhysician);
 				}
 			}
 			else
@@ -376,7 +376,8 @@ namespace Velteno.Utils
 				// The dialog result is ignored, and permissions are simply requested again.
 				await UserDialogs.Instance.ConfirmAsync(StringResources.GetFormattedMsg(25, AppResources.CALL_PERMISSION_DENIED),
 					AppResources.Amaze, AppResources.Allow, AppResources.Cancel);
-				return await CheckCallPermissions();
+				if (await CheckCallPermissions())
+					return await SwitchToVideoCall(IsEnabledByPhysician);
 			}
 
 			return false;
@@ -506,18 +507,18 @@ namespace Velteno.Utils
 		}
 
 		/// <summary>
-		/// Ends an accepted call, or cancels one still ringing. CallState.Physician must be set,
-		/// otherwise this throws.
+		/// Ends an accepted call, or cancels one still ringing. Without CallState.Physician, a null
+		/// user name is sent.
 		/// </summary>
 		private void EndCallWithHub()
 		{
 			if (HubManager.Instance.IsCallInProgress)
 			{
-				HubManager.Instance.CallEndedByUser(CallState.Physician.userName);
+				HubManager.Instance.CallEndedByUser(CallState.Physician?.userName);
 			}
 			else
 			{
-				HubManager.Instance.CancelCall(CallState.Physician.userName);
+				HubManager.Instance.CancelCall(CallState.Physician?.userName);
 			}
 		}
 

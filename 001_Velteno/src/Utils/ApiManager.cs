@@ -129,15 +129,38 @@ namespace Velteno.Utils
             // When no refresh token is stored, a placeholder string is sent because the request
             // needs a value; the server is expected to reject it, which ends in the failure path
             // below.
-            var response = await client.RequestRefreshTokenAsync(new RefreshTokenRequest
+            try
             {
-                Address = disco.TokenEndpoint,
-                RefreshToken = Application.Current.Properties.ContainsKey(Constants.KEY_REFRESH_TOKEN) ? Application.Current.Properties[Constants.KEY_REFRESH_TOKEN] as string : "dummyToken_this_field_is_required",
-                ClientId = Constants.ClientID,
-                ClientSecret = Constants.ClientSecret
-            });
+                var response = await client.RequestRefreshTokenAsync(new RefreshTokenRequest
+                {
+                    Address = disco.TokenEndpoint,
+                    RefreshToken = Application.Current.Properties.ContainsKey(Constants.KEY_REFRESH_TOKEN) ? Application.Current.Properties[Constants.KEY_REFRESH_TOKEN] as string : "dummyToken_this_field_is_required",
+                    ClientId = Constants.ClientID,
+                    ClientSecret = Constants.ClientSecret
+                });
 
-            if (response.IsError)
+                if (response.IsError)
+                {
+                    lock (_authPadlock)
+                    {
+                        _authResponse = false;
+                        _authExecution = false;
+                        OnUnauthorizedError(showError);
+                    }
+
+                    return _authResponse;
+                }
+
+
+                (Application.Current as App).getClient().Value
+                    .SetBearerToken(response.AccessToken);
+                Application.Current.Properties[Constants.KEY_TOKEN] =
+                    response.AccessToken;
+                Application.Current.Properties[Constants.KEY_REFRESH_TOKEN] =
+                    response.RefreshToken;
+                await Application.Current.SavePropertiesAsync();
+            }
+            catch (Exception)
             {
                 lock (_authPadlock)
                 {
@@ -148,15 +171,6 @@ namespace Velteno.Utils
 
                 return _authResponse;
             }
-
-
-            (Application.Current as App).getClient().Value
-                .SetBearerToken(response.AccessToken);
-            Application.Current.Properties[Constants.KEY_TOKEN] =
-                response.AccessToken;
-            Application.Current.Properties[Constants.KEY_REFRESH_TOKEN] =
-                response.RefreshToken;
-            await Application.Current.SavePropertiesAsync();
             // The result is published only after the new tokens are saved, so waiting callers
             // never see success before the properties are written.
             lock (_authPadlock)

@@ -43,9 +43,20 @@ namespace Velteno.Utils
             {
                 return;
             }
-            // Matching is by exact name; if the saved calendar was renamed or removed this yields
-            // null and the plugin call below decides what happens.
+            // Matching is by exact name; if the saved calendar was renamed or removed, the stored
+            // name is cleared and the user is asked to pick again.
             defaultCalendar = calendars.FirstOrDefault(x => x.Name == calendarName);
+            if (defaultCalendar == null)
+            {
+                Application.Current.Properties.Remove(DataHolder.Instance.User.id + "_Calendar");
+                await Application.Current.SavePropertiesAsync();
+                calendarName = await SelectCalendar(true);
+                defaultCalendar = calendars.FirstOrDefault(x => x.Name == calendarName);
+                if (defaultCalendar == null)
+                {
+                    return;
+                }
+            }
 
             try
             {

@@ -23,8 +23,8 @@ namespace Velteno.Utils
         {         
             var formattedString = new FormattedString();
 
-            // A null value gives a null rawText, which makes Matches throw in ProcessString.
-            foreach (var section in ProcessString((string)value))
+            // A null value is treated as empty text, since Matches cannot take a null rawText.
+            foreach (var section in ProcessString((string)value ?? string.Empty))
             {
                 formattedString.Spans.Add(CreateSpan(section));
             }         

@@ -23,8 +23,8 @@ namespace Velteno.Utils
         {         
             var formattedString = new FormattedString();
 
-            // value must be a string; a null value throws in ProcessString.
-            foreach (var section in ProcessString((string)value))
+            // value must be a string; a null value is treated as empty text.
+            foreach (var section in ProcessString((string)value ?? string.Empty))
             {
                 formattedString.Spans.Add(CreateSpan(section));
             }         

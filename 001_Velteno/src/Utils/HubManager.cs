@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Threading.Tasks;
 using Microsoft.AspNetCore.SignalR.Client;
 using Velteno.Models.Twilio;
@@ -309,9 +310,9 @@ namespace Velteno.Utils
             IsCallInProgress = isAccepted;
 
             // A missing location is sent as "0" for both latitude and longitude; coordinates use
-            // the current culture's number format.
+            // the invariant culture's number format.
             await _hubConnection.InvokeAsync("RespondPhysiciansCall", physician, userId,
-                isAccepted ? "true" : "false", location == null ? "0" : location.Latitude.ToString(), location == null ? "0" : location.Longitude.ToString());
+                isAccepted ? "true" : "false", location == null ? "0" : location.Latitude.ToString(CultureInfo.InvariantCulture), location == null ? "0" : location.Longitude.ToString(CultureInfo.InvariantCulture));
         }
 
         public async Task RequestForAvailablePhysician()

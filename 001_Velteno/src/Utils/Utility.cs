@@ -1079,13 +1079,13 @@ using PermissionStatus = Plugin.Permissions.Abstractions.PermissionStatus;
                 startIndex = trim_url.LastIndexOf("/") + 1;
             }
             int last_dot = trim_url.LastIndexOf('.');
+            if (last_dot < startIndex) last_dot = -1;
             // With no dot, the name ends at the first '-'; with neither a dot nor a dash, it runs
             // to the end of the trimmed url.
-            int last_file_name_length = (last_dot >= 0) ? last_dot : trim_url.IndexOf('-');
+            int last_file_name_length = (last_dot >= 0) ? last_dot : trim_url.IndexOf('-', startIndex);
             last_file_name_length = (last_file_name_length >= 0) ? last_file_name_length : trim_url.Length;
-            // The end position is taken from the last dot in the whole url, not from the start of
-            // the name. A dot earlier in the path, such as in the host, can put it before
-            // startIndex and make Substring throw.
+            // The end position is taken from the last dot or dash at or after the start of the
+            // name; a dot earlier in the path, such as in the host, is ignored.
             var fileName = trim_url.Substring(startIndex, last_file_name_length - startIndex);
 
             // get document extension
@@ -1117,9 +1117,14 @@ using PermissionStatus = Plugin.Permissions.Abstractions.PermissionStatus;
             string filePath = Path.Combine(folderPath, fileName);
 
             // Writing and the completion alert happen in the callback. The returned path exists
-            // only after the download finishes, and e.Result throws if it failed.
+            // only after the download finishes; a failed or cancelled download is logged instead.
             client.DownloadDataCompleted += new DownloadDataCompletedEventHandler(async (s, e) =>
             {
+                if (e.Error != null || e.Cancelled)
+                {
+                    Console.WriteLine("Download error: " + e.Error?.Message);
+                    return;
+                }
                 Directory.CreateDirectory(folderPath);
                 File.WriteAllBytes(filePath, e.Result);
                 string path = "Files -> On My iPhone -> Amaze -> Downloads";

@@ -1322,9 +1322,9 @@ namespace Velteno.ViewModels
         /// </summary>
         public GridLength WorkAddressLabelHeight => Form == null ? 0 : !IsChildSelected ? FormWorkAddressLabelHeight : 0;
 
-        public GridLength WorkAddressStreetOneRowHeight => Form == null ? 0 : !IsChildSelected ? Form.Street1.RowHeight : 0;
-        public GridLength WorkAddressStreetTwoRowHeight => Form == null ? 0 : !IsChildSelected ? Form.Street2.RowHeight : 0;
-        public GridLength WorkAddressCityRowHeight =>  Form == null ? 0 : !IsChildSelected ? Form.City.RowHeight : 0;
+        public GridLength WorkAddressStreetOneRowHeight => Form == null ? 0 : !IsChildSelected ? Form.WorkStreet1.RowHeight : 0;
+        public GridLength WorkAddressStreetTwoRowHeight => Form == null ? 0 : !IsChildSelected ? Form.WorkStreet2.RowHeight : 0;
+        public GridLength WorkAddressCityRowHeight =>  Form == null ? 0 : !IsChildSelected ? Form.WorkCity.RowHeight : 0;
         /// <summary>
         /// A relationship counts as a child when its name contains "child" in any case. An index
         /// past the end of RelationshipNames counts as not a child.

@@ -60,7 +60,16 @@ namespace Velteno.ViewModels
                     UserDialogs.Instance.Alert(StringResources.GetFormattedMsg(199, StringResources.GetActionMessage(AppResources.ManageProviders)), AppResources.Amaze, AppResources.Okay);
                     return;
                 }
-                SaveProvider();
+                try
+                {
+                    await SaveProvider();
+                }
+                catch (Exception ex)
+                {
+                    IsBusy = false;
+                    UserDialogs.Instance.HideLoading();
+                    UserDialogs.Instance.Alert(ex.Message, AppResources.Amaze, AppResources.Okay);
+                }
             });
             DetailsHelpCommand = new RelayCommand(() =>
             {

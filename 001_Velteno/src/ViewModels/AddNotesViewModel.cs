@@ -750,7 +750,7 @@ namespace Velteno.ViewModels
                         // Each file is opened from its stored path when the note is sent, so a
                         // file moved or deleted after it was picked throws here. The exception is
                         // caught below and the form is kept.
-                        var fileStream = new FileStream(fs.fileLocation, FileMode.Open);
+                        var fileStream = new FileStream(fs.fileLocation, FileMode.Open, FileAccess.Read);
                         var streamContent = new StreamContent(fileStream);
                         streamContent.Headers.ContentType = new System.Net.Http.Headers.MediaTypeHeaderValue(fs.contentType);
 
@@ -797,6 +797,7 @@ namespace Velteno.ViewModels
             catch (Exception e)
             {
                 Console.Write("Error while submitting notes: " + e.Message);
+                ShowMessage(e.Message);
             }
 
         }
@@ -854,8 +855,12 @@ namespace Velteno.ViewModels
             RecordButtonTitle = AppResources.StopRecording;
             RecordButtonTextColor = Color.White;
             // This returns only when the recording ends, by the user or by the 15-second timeout.
-            // A timeout does not reset the button caption.
+            // Either way the button caption is reset afterwards.
             await RecordAudio();
+
+            RecordButtonTitle = AppResources.StartRecording;
+            RecordButtonBackground = Color.Green;
+            RecordButtonTextColor = Color.White;
         }
 
         private async void StopRecording()
@@ -888,6 +893,7 @@ namespace Velteno.ViewModels
             }
             catch (Exception ex)
             {
+                ShowMessage(StringResources.GetFormattedMsg(91, AppResources.AUDIO_FAILED));
             }
 
         }

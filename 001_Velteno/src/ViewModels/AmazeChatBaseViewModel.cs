@@ -191,10 +191,10 @@ namespace Velteno.ViewModels
 
 
         /// <summary>
-        /// Static, so only one timer runs across every instance of this view model; a second
-        /// StartTimer call while one is running does nothing.
+        /// Per instance, so each view model ticks its own Hours/Minutes/Seconds; a second
+        /// StartTimer call on the same instance while its timer is running does nothing.
         /// </summary>
-        private static volatile bool _timerStatus = false;
+        private volatile bool _timerStatus = false;
         private static readonly object _timerLock = new Object();
         public void StartTimer()
         {

@@ -43,12 +43,15 @@ namespace Velteno.ViewModels
                 {
                     var selectedOption = await UserDialogs.Instance.ActionSheetAsync(AppResources.MAKE_SELECTION,
                         AppResources.Cancel, null, null, deviceList);
-                    // Speaker counts as on unless the pick was one of the first two entries. A
-                    // cancel or any later entry sets it on.
+                    // A cancelled sheet leaves the current state and route as they are.
+                    if (selectedOption == null || selectedOption == AppResources.Cancel)
+                        return;
+                    // Speaker counts as on unless the pick was one of the first two entries. Any
+                    // later entry sets it on.
                     AmazeCallManager.Instance.CallState.IsSpeakerOn = !(selectedOption == deviceList[0] ||
                                                                         selectedOption == deviceList[1]);
-                    // Entry 0 routes to Previous, entry 1 to Earpiece, and anything else,
-                    // including a cancelled sheet, routes to Bluetooth.
+                    // Entry 0 routes to Previous, entry 1 to Earpiece, and anything else
+                    // routes to Bluetooth.
                     DependencyService.Get<ITwilioVideoCall>().RouteAudio(selectedOption == deviceList[0] ? TwilioAudioRoute.Previous :
                     selectedOption == deviceList[1] ? TwilioAudioRoute.Earpiece :
                     TwilioAudioRoute.Bluetooth);

@@ -331,6 +331,7 @@ namespace Velteno.ViewModels
                 }
                 _syncLoadUser = false;
             }
+            IsBusy = false;
             (Application.Current as App).HandleLoggedInLinks();
             PerformBackgroundRefresh();
         }

@@ -105,11 +105,12 @@ namespace Velteno.ViewModels
 
         private async Task GetDecryptedItem()
         {
+            var requested = _customButton;
             // On failure the field keeps the item that was set, so the page shows it as received.
             var (data, success) = await ApiManager.InvokeCacheFirst($"{Constants.BASE_URL}/mazapi/v1/members/data/links/current/{customButton.id}/decrypt",
                 ApiType.Get, typeof(CustomButton), null, true, false);
 
-            if (success)
+            if (success && ReferenceEquals(_customButton, requested))
             {
                 // Writes the backing field directly; going through the property setter would start
                 // another decrypt and loop.

@@ -303,9 +303,8 @@ namespace Velteno.ViewModels
                 // When the value is null, or has neither a generic nor a brand, this list is
                 // empty.
                 Brands = brandNames;
-                // On Android the first brand is selected by hand. Brands[0] throws when the list
-                // is empty, for example when the details failed to load.
-                if (Device.RuntimePlatform == "Android")
+                // On Android the first brand is selected by hand when the list is not empty.
+                if (Device.RuntimePlatform == "Android" && Brands.Count > 0)
                     OnBrandSelected(null, Brands[0]);
             }
         }
@@ -393,7 +392,14 @@ namespace Velteno.ViewModels
         async Task LoadDrugDetails()
         {
             IsBusy = true;
-            SelectedDrugDetails = await CleverRxManager.GetDrugDetail(SelectedDrug);
+            try
+            {
+                SelectedDrugDetails = await CleverRxManager.GetDrugDetail(SelectedDrug);
+            }
+            catch (Exception)
+            {
+                _selectedDrugDetails = null;
+            }
 
             if (SelectedDrugDetails == null || (SelectedDrugDetails.brand == null && SelectedDrugDetails.generic == null))
             {
@@ -415,25 +421,25 @@ namespace Velteno.ViewModels
         {
             TrimInputs();
 
-            if (SelectedBrandIndex < 0 || SelectedBrandIndex > Brands.Count)
+            if (SelectedBrandIndex < 0 || SelectedBrandIndex >= Brands.Count)
             {
                 ShowMessage(StringResources.GetFormattedMsg(101, AppResources.SELECT_DRUG));
                 return;
             }
 
-            if (SelectedFormIndex < 0 || SelectedFormIndex > Forms.Count)
+            if (SelectedFormIndex < 0 || SelectedFormIndex >= Forms.Count)
             {
                 ShowMessage(StringResources.GetFormattedMsg(102, AppResources.SELECT_DRUG_FORM));
                 return;
             }
 
-            if (SelectedStrengthIndex < 0 || SelectedStrengthIndex > Strengths.Count)
+            if (SelectedStrengthIndex < 0 || SelectedStrengthIndex >= Strengths.Count)
             {
                 ShowMessage(StringResources.GetFormattedMsg(103, AppResources.SELECT_DRUG_STRENGTH));
                 return;
             }
 
-            if (SelectedQuantityIndex < 0 || SelectedQuantityIndex > Quantities.Count)
+            if (SelectedQuantityIndex < 0 || SelectedQuantityIndex >= Quantities.Count)
             {
                 ShowMessage(StringResources.GetFormattedMsg(104, AppResources.SELECT_DRUG_QAUNTITY));
                 return;
@@ -453,13 +459,21 @@ namespace Velteno.ViewModels
             // The first NDC of the chosen strength is sent. forceBranded is true only when the
             // brand entry, index 1, was picked. The quantity string is parsed as a double, so "30"
             // is sent as 30.0.
-            DrugPriceResponse drugDetails = await CleverRxManager.GetDrugPrice(new DrugPriceRequest()
+            DrugPriceResponse drugDetails = null;
+            try
             {
-                ndc = selectedBrand.doseForms[SelectedFormIndex].dispensables[SelectedStrengthIndex].ndcs[0].ndc,
-                forceBranded = (SelectedBrandIndex == 1),
-                quantity = Double.Parse(selectedBrand.doseForms[SelectedFormIndex].dispensables[SelectedStrengthIndex].dispensedQuantities[SelectedQuantityIndex].quantity),
-                zipcode = ZipCode
-            });
+                drugDetails = await CleverRxManager.GetDrugPrice(new DrugPriceRequest()
+                {
+                    ndc = selectedBrand.doseForms[SelectedFormIndex].dispensables[SelectedStrengthIndex].ndcs[0].ndc,
+                    forceBranded = (SelectedBrandIndex == 1),
+                    quantity = Double.Parse(selectedBrand.doseForms[SelectedFormIndex].dispensables[SelectedStrengthIndex].dispensedQuantities[SelectedQuantityIndex].quantity),
+                    zipcode = ZipCode
+                });
+            }
+            catch (Exception)
+            {
+                drugDetails = null;
+            }
 
 
             // A null response and an empty price list are handled the same way: the message is set

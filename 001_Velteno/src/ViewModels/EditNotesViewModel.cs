@@ -349,9 +349,13 @@ namespace Velteno.ViewModels
                     var docLink = memberNoteModel.d_AttachmentList.Find(x => x.key == item);
                     memberNoteModel.d_AttachmentList.Remove(docLink);
                 }
+                else
+                {
+                    return;
+                }
             }
-            // This runs on both paths, so a server attachment whose delete was cancelled is still
-            // removed from the visible list and not only on confirmation.
+            // This runs for a local file and for a server attachment whose delete was confirmed;
+            // a cancelled delete returns above and keeps the entry in the visible list.
             Fileslist.Remove(item);
             Fileslist = Fileslist.ToList();
         }
@@ -521,7 +525,7 @@ namespace Velteno.ViewModels
                 {
                     // Streams are opened one after another and only closed after the request, so
                     // every attached file stays open for the whole upload.
-                    var fileStream = new FileStream(file.fileLocation, FileMode.Open);
+                    var fileStream = new FileStream(file.fileLocation, FileMode.Open, FileAccess.Read);
                     var content = new StreamContent(fileStream); 
                     content.Headers.ContentType = new MediaTypeHeaderValue(file.contentType);
                     // Each file part uses the file name as both the form field name and the file
@@ -575,6 +579,8 @@ namespace Velteno.ViewModels
             catch (Exception ex)
             {
                 Console.Write("Error while submitting notes: " + ex.Message);
+                IsBusy = false;
+                ShowMessage(ex.Message);
             }
         }
 
@@ -625,6 +631,12 @@ namespace Velteno.ViewModels
             RecordButtonTitle = AppResources.StopRecording;
             RecordButtonTextColor = Color.White;
             await RecordAudio();
+            if (!recorder.IsRecording)
+            {
+                RecordButtonTitle = AppResources.StartRecording;
+                RecordButtonBackground = Color.Green;
+                RecordButtonTextColor = Color.White;
+            }
         }
 
         /// <summary>
@@ -657,6 +669,7 @@ namespace Velteno.ViewModels
             }
             catch (Exception ex)
             {
+                ShowMessage(StringResources.GetFormattedMsg(91, AppResources.AUDIO_FAILED));
             }
         }
 

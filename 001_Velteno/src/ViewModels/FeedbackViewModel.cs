@@ -251,7 +251,7 @@ namespace Velteno.ViewModels
 					
 					foreach (FileStuff file in fileList)
 					{
-						var fileStream = new FileStream(file.fileLocation, FileMode.Open);
+						var fileStream = new FileStream(file.fileLocation, FileMode.Open, FileAccess.Read);
 						var content = new StreamContent(fileStream);
 						content.Headers.ContentType = new MediaTypeHeaderValue(file.contentType);
 						formData.Add(content, file.fileName, file.fileName);
@@ -278,7 +278,10 @@ namespace Velteno.ViewModels
 					}
 				}
 			}
-			catch(Exception){}
+			catch(Exception ex)
+			{
+				await UserDialogs.Instance.AlertAsync(ex.Message, AppResources.Amaze, AppResources.Okay);
+			}
         }
 	}
 

@@ -172,6 +172,7 @@ namespace Velteno.ViewModels
             // The screen is cleared before navigating back so the next member opened on this
             // screen starts blank. ResetModel leaves Notes as it was.
             FirstName = "";
+            Notes = "";
             ResetModel();
             _navigationService.GoBack(false);
         }
@@ -493,8 +494,8 @@ namespace Velteno.ViewModels
                 {
                     PopulateModel(item);
                 }
-                RefereshResources();
             }
+            RefereshResources();
 
             // The flag is cleared first so a member without a marker never inherits the previous
             // member's state.
@@ -553,6 +554,7 @@ namespace Velteno.ViewModels
                 // as a real entry but kept in NoneHealthRecordModels instead of
                 // HealthRecordModels.
                 var response = await AddRecordModel(new HealthCommonCellModel("None", "None", "None", Resources.Count + 1));
+                result = response.Item2;
                 if (response.Item2)
                 {
                     var model = (HealthRecordModel)response.Item1;

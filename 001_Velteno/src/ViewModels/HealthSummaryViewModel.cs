@@ -174,10 +174,11 @@ namespace Velteno.ViewModels
         /// </summary>
         private async Task LoadHealthData()
         {
+            var requestedUser = User;
             var response = await ApiManager.InvokeCacheFirst(URLManager.GetHealthSummaryUrl(User.id ?? -1),
                 ApiType.Get,
                 typeof(List<HealthRecordModel>), null, true, true, null, this);
-            if (response.Item2)
+            if (response.Item2 && ReferenceEquals(requestedUser, _user))
             {
                 DataHolder.Instance.HealthRecordModels = (List<HealthRecordModel>) response.Item1;
                 setLoadedDataIndex(User.id ?? -1);

@@ -161,8 +161,13 @@ namespace Velteno.ViewModels
                 Device.BeginInvokeOnMainThread(() =>
                 {
                     IsBusy = false;
-                    // input.Result rethrows any exception from GetPokitDokClaims as an
-                    // AggregateException on the main thread.
+                    // A failed or empty claims call ends the load with the generic retry message.
+                    if (input.IsFaulted || input.Result == null)
+                    {
+                        _flag = false;
+                        ShowMessage(StringResources.GetFormattedMsg(115, AppResources.UnknownErrorCheckProfileRetryMsg));
+                        return;
+                    }
                     ProcessClaimsData(input.Result);
                 });
             });

@@ -39,6 +39,7 @@ namespace Velteno.ViewModels
         public string AuthorizationContact = "";
         Coverage coverage;
         volatile bool _flag;
+        int _loadVersion;
         FamilyMemberResponse _user;
         private int _selectedTab;
         private bool _isPassword = true;
@@ -232,6 +233,7 @@ namespace Velteno.ViewModels
             // during this synchronous part, not while the eligibility request is in flight.
             if (_flag) return;
             _flag = true;
+            int version = ++_loadVersion;
 
             // The load runs on the main thread because setting Response raises property changes
             // that the bound views consume.
@@ -242,9 +244,9 @@ namespace Velteno.ViewModels
                 Response = null;
                 var resultTuple = await PokitDokManager.Instance.LoadEligibilityData(SelectedTab, _navigationService, this);
 
-                // Response is set only when the second tuple item is true; on failure it stays
-                // null and the screen shows the empty state.
-                if (resultTuple.Item2)
+                // Response is set only when the second tuple item is true and no newer load has
+                // started; on failure it stays null and the screen shows the empty state.
+                if (resultTuple.Item2 && version == _loadVersion)
                     Response = (EligibilityData)resultTuple.Item1;
             });
 

@@ -182,8 +182,19 @@ namespace Velteno.ViewModels
         async Task LoadTPartnersData()
         {
             IsBusy = true;
-            await PokitDokManager.Instance.LoadTradingPartners();
-            IsBusy = false;
+            try
+            {
+                await PokitDokManager.Instance.LoadTradingPartners();
+            }
+            catch (Exception)
+            {
+                _flag = false;
+                return;
+            }
+            finally
+            {
+                IsBusy = false;
+            }
             Device.BeginInvokeOnMainThread(() =>
             {
                 // The list is read from DataHolder after loading, so the load is expected to fill

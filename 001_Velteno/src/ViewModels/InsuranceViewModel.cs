@@ -414,8 +414,8 @@ namespace Velteno.ViewModels
                 double val = 0.5;
                 if (InsuranceData.InNetwork != null && InsuranceData.OutOfNetwork != null)
                 {
-                    if (NetworkState) val = InsuranceData.InNetwork.IndividualDeductible.Percent;
-                    else val = InsuranceData.OutOfNetwork.IndividualDeductible.Percent;
+                    if (NetworkState) val = InsuranceData.InNetwork.IndividualDeductible?.Percent ?? val;
+                    else val = InsuranceData.OutOfNetwork.IndividualDeductible?.Percent ?? val;
                 }
                 return new Rectangle(val, 1, -1, -1);
             }
@@ -449,8 +449,8 @@ namespace Velteno.ViewModels
                 double val = 0.5;
                 if (InsuranceData.InNetwork != null && InsuranceData.OutOfNetwork != null)
                 {
-                    if (NetworkState) val = InsuranceData.InNetwork.IndividualOOP.Percent;
-                    else val = InsuranceData.OutOfNetwork.IndividualOOP.Percent;
+                    if (NetworkState) val = InsuranceData.InNetwork.IndividualOOP?.Percent ?? val;
+                    else val = InsuranceData.OutOfNetwork.IndividualOOP?.Percent ?? val;
                 }
                 return new Rectangle(val, 1, -1, -1);
             }

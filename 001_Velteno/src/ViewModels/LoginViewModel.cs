@@ -70,10 +70,14 @@ namespace Velteno.ViewModels
             // normalized the same way.
             Username = Utility.TrimInput(Username);
 
-            // With RememberMe off, a previously remembered name stays stored.
+            // With RememberMe off, a previously remembered name is removed.
             if (RememberMe)
             {
                 Xamarin.Forms.Application.Current.Properties[Constants.KEY_REMEMBERED_USERNAME] = Username;
+            }
+            else
+            {
+                Xamarin.Forms.Application.Current.Properties.Remove(Constants.KEY_REMEMBERED_USERNAME);
             }
 
             Xamarin.Forms.Application.Current.SavePropertiesAsync();

@@ -225,6 +225,10 @@ namespace Velteno.ViewModels
                         SelCPTModel = null;
                     }
                 }
+                else
+                {
+                    SelCPTModel = null;
+                }
                 RaisePropertyChanged(() => SelTest);
                 RaisePropertyChanged(() => TestName);
             }

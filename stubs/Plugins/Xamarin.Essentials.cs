@@ -158,6 +158,14 @@ namespace Xamarin.Essentials
             lock (values)
                 return Task.FromResult(values.TryGetValue(key, out var value) ? value : null);
         }
+
+        public static bool Remove(string key)
+        {
+            if (string.IsNullOrWhiteSpace(key))
+                throw new ArgumentNullException(nameof(key));
+            lock (values)
+                return values.Remove(key);
+        }
     }
 
     public class Location

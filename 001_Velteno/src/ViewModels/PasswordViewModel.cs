@@ -258,6 +258,17 @@ namespace Velteno.ViewModels
                     Console.Write(e.Message);
                 }
             }
+            else
+            {
+                try
+                {
+                    SecureStorage.Remove(Username.ToLower());
+                }
+                catch (Exception e)
+                {
+                    Console.Write(e.Message);
+                }
+            }
             // The token is decoded without a key and without verification, only to read claims
             // such as the insured flag.
             var _claims = JsonWebToken.DecodeToObject(response.AccessToken, string.Empty, false) as Dictionary<string, object>;

@@ -262,8 +262,9 @@ namespace Velteno.Tests
 			Assert.True ((bool) Row (app, "providers", p => (int) p ["id"] == id) ["isPrimary"]);
 			Assert.Contains ("no longer your primary provider", app.Do ("toggle Set as Primary"));
 			Assert.False ((bool) Row (app, "providers", p => (int) p ["id"] == id) ["isPrimary"]);
+			app.Do ("tap Edit");
 			app.Do ("type Address 99 Main St");
-			app.Do ("tap Save");
+			Assert.Contains ("[Edit]", app.Do ("tap Save"));
 			Assert.Equal ("99 Main St", (string) Row (app, "providers", p => (int) p ["id"] == id) ["address1"]);
 			app.Do ("type Write your note here... Bring x-rays");
 			app.Do ("tap Add Note");

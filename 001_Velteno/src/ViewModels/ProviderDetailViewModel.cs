@@ -177,8 +177,7 @@ namespace Velteno.ViewModels
             User = viewModel.User;
             PopulateNotes();
             FromAppointmentScreen = viewModel.FromAppointmentScreen;
-            // Edit mode is reset on appearing; through the CanEdit setter this stores the user's
-            // edit right.
+            // Edit mode is reset on appearing.
             CanEdit = false;
         }
         public string Title
@@ -300,6 +299,8 @@ namespace Velteno.ViewModels
                 await UserDialogs.Instance.AlertAsync(StringResources.GetFormattedMsg(83,AppResources.PROVIDE_REMOVED),
                               AppResources.Amaze,
                              AppResources.Okay);
+                if (DataHolder.Instance.Providers != null)
+                {
                 // Remove goes by the collection's equality check; the ProviderModel setter swaps
                 // in the matching list instance, so this removes the entry that was found there.
                 DataHolder.Instance.Providers.Remove(ProviderModel);
@@ -311,6 +312,7 @@ namespace Velteno.ViewModels
                 // A fresh collection instance is assigned rather than relying on the Remove above,
                 // so bindings that watch the Providers property itself are told the list changed.
                 DataHolder.Instance.Providers = new ObservableCollection<GetProvidersModel>(DataHolder.Instance.Providers);//this will force the list to update
+                }
                 _navigationService.PopUntilDestination(typeof(MyProvidersPage));
             }
         }
@@ -585,10 +587,8 @@ namespace Velteno.ViewModels
             get => _canEdit;
             set
             {
-                // The assigned value is ignored and CanUserEdit is stored instead. Setting false
-                // can therefore still leave editing on, and toggling with !CanEdit never turns it
-                // off for a user who may edit.
-                _canEdit = CanUserEdit;
+                // Editing is only turned on when the user may edit.
+                _canEdit = value && CanUserEdit;
                 RaisePropertyChanged(() => CanEdit);
                 RaisePropertyChanged(() => EditBtnText);
             }

@@ -116,7 +116,10 @@ namespace Velteno.ViewModels
             // first page.
             string urlString = Constants.Server($"https://npiregistry.cms.hhs.gov/api/?number=&first_name={FirstName}&last_name={LastName}&city={City}&state={State}&postal_code={Zip}&limit={_limit}&skip={Providers.Count}&version=2.1");
 
-            var resp = await Task.Run(() => {
+            bool timedOut = false;
+            HttpResponseMessage resp;
+            try {
+            resp = await Task.Run(() => {
                 var basicCancellationSource = new CancellationTokenSource();
                 var work = ((App)Application.Current).getClient().Value.GetAsync(urlString, basicCancellationSource.Token);
                 // Waits at most 15000 ms (15 seconds) for the request. On timeout the token is
@@ -125,12 +128,21 @@ namespace Velteno.ViewModels
                 if (Task.WaitAny(new Task[]{ work }, 15000) < 0)
                 {
                     basicCancellationSource.Cancel();
+                    timedOut = true;
                     IsBusy = false;
                     IsProviderFound = false;
                     UserDialogs.Instance.Alert(AppResources.TimedOutCheckConnectionRetry, AppResources.Amaze, AppResources.Okay);
                 }
                 return work.GetAwaiter().GetResult();
-            }).ConfigureAwait(false);
+            });
+            } catch (Exception) {
+                IsBusy = false;
+                IsProviderFound = false;
+                if (!timedOut) {
+                    ShowMessage(StringResources.GetFormattedMsg(5, AppResources.ERROR_OCCURRED));
+                }
+                return;
+            }
             if (resp.IsSuccessStatusCode) {
                 try {
                     string response = await resp.Content.ReadAsStringAsync();

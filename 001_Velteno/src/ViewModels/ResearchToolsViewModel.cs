@@ -191,7 +191,18 @@ namespace Velteno.ViewModels
 			// query is sent as an empty one.
 			var url = Constants.Server("https://www.googleapis.com/customsearch/v1?key=") + Constants.GOOGLE_API_KEY + "&cx=" + searchEngineId + "&q=" + Uri.EscapeDataString(query ?? "");
 			var client = new HttpClient();
-			var response = await client.GetAsync(url);
+			HttpResponseMessage response;
+			try
+			{
+				response = await client.GetAsync(url);
+			}
+			catch (Exception e)
+			{
+				Console.WriteLine(e.Message);
+				ShowMessage(StringResources.GetFormattedMsg(5, Resx.AppResources.ERROR_OCCURRED));
+				IsBusy = false;
+				return;
+			}
 			if (response.IsSuccessStatusCode)
 			{
 				try

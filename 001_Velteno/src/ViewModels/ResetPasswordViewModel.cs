@@ -101,8 +101,11 @@ namespace Velteno.ViewModels
         {
             IsBusy = true;
 
-            // Throws if InvitationLink is null or not an absolute URI; the command awaits this
-            // without a catch.
+            HttpResponseMessage response;
+            try
+            {
+            // Throws if InvitationLink is null or not an absolute URI; the catch below clears
+            // IsBusy and shows an error.
             var urlSections = new Uri(InvitationLink);
             // The user id and code both come from the invitation link's query string; a missing
             // key yields null and an empty path segment or code.
@@ -117,8 +120,16 @@ namespace Velteno.ViewModels
             var uri = Constants.BASE_URL + "/mazapi/v1/user/userreset/" + userId + "?code=" + password;
             var g = Application.Current as App;
             var client = g.getClient();
-            HttpResponseMessage response = await client.Value.PostAsync(uri, content);
-            // IsBusy is cleared only after a response arrives; if PostAsync throws, it stays true.
+            response = await client.Value.PostAsync(uri, content);
+            }
+            catch (Exception e)
+            {
+                System.Console.Write(e.Message);
+                IsBusy = false;
+                ShowMessage(StringResources.GetFormattedMsg(5, AppResources.ERROR_OCCURRED));
+                return;
+            }
+            // IsBusy is cleared after a response arrives, or in the catch above if the request fails.
             IsBusy = false;
 
             if (response.IsSuccessStatusCode)

@@ -106,7 +106,7 @@ namespace Velteno.ViewModels
             // Suppresses OnToggle while IsGranted is written from the real permission status, so
             // loading the list does not trigger permission requests or popups.
             _ignoreToggles = true;
-            foreach (var settingModel in SettingsList)
+            foreach (var settingModel in SettingsList.ToList())
             {
                 if (settingModel.PermissionType != Permission.Unknown)
                 {
@@ -222,6 +222,7 @@ namespace Velteno.ViewModels
             // Every permission starts as Off until LoadSettingsData updates it. The
             // background-location row has Permission.Unknown, so it is never checked and keeps its
             // GoToSettings status.
+            bool hadCalendarCell = SettingsList != null && SettingsList.Any(x => x.Title == CalendarBinded);
             SettingsList = new ObservableCollection<SettingsCellModel>
             {
                 new SettingsCellModel(AppResources.Calendars, AppResources.Off, Permission.Calendar),
@@ -230,6 +231,11 @@ namespace Velteno.ViewModels
                 new SettingsCellModel(AppResources.Location, AppResources.Off, Permission.Location),
                 new SettingsCellModel(AppResources.LOCATION_BACKGROUND, AppResources.GoToSettings, Permission.Unknown)
             };
+
+            if (hadCalendarCell)
+            {
+                AddorUpdateCalendarCell();
+            }
 
             RaisePropertyChanged(() => SettingsList);
             LoadSettingsData();

@@ -236,8 +236,8 @@ namespace Velteno.ViewModels
 		
 		/// <summary>
 		/// Each call stores the selection and advances the preview. Because doubles are added, 0.1
-		/// summed repeatedly can land just under 1, so the number of calls before Progress &gt;= 1
-		/// triggers submission depends on that rounding, not on the number of questions.
+		/// summed repeatedly can land just under 1, so Progress is rounded to one decimal place
+		/// before it is compared with 1 to trigger submission.
 		/// </summary>
 		public async Task OnSelection(int selection)
 		{
@@ -247,7 +247,7 @@ namespace Velteno.ViewModels
 			// The answers collected here are not used when the payload is built; AddSurveyJson
 			// reads SelectedAnswer from CommonQuestions instead.
 			answers.Add(selection);
-			if (Progress >= 1)
+			if (Math.Round(Progress, 1) >= 1)
             {
 				await AddSurveyJson();
 			}

@@ -352,7 +352,11 @@ namespace Velteno.ViewModels
             RaisePropertyChanged(() => ShowVideoView);
             RaisePropertyChanged(() => ShowChatView);
             SubsrcibeEvents();
-            SetupCommunication();
+            SetupCommunication().ContinueWith(t =>
+            {
+                var error = t.Exception;
+                ShowMessageExit(StringResources.GetFormattedMsg(28, AppResources.CONNECTION_ERROR_OR_RELOGIN), true);
+            }, TaskContinuationOptions.OnlyOnFaulted);
         }
         public void OnDisappearing()
         {

@@ -77,6 +77,7 @@ namespace Velteno.Views.Contact
         protected override void OnDisappearing()
         {
             base.OnDisappearing();
+            StopAnimation();
             // The page reference is dropped before the view model is told of the disappearance.
             _model._videoPage = null;
             _model.OnDisappearing();

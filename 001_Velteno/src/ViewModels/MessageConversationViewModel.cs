@@ -394,7 +394,7 @@ namespace Velteno.ViewModels
                         // The file is opened at the path the picker returned. If it has been moved
                         // or deleted, opening it throws, and the send is dropped with the draft
                         // unchanged.
-                        var fileStream = new FileStream(file.fileLocation, FileMode.Open);
+                        var fileStream = new FileStream(file.fileLocation, FileMode.Open, FileAccess.Read);
                         var fileContent = new StreamContent(fileStream);
                         fileContent.Headers.ContentType = new MediaTypeHeaderValue(file.contentType);
                         formData.Add(fileContent, file.fileName, file.fileName);

@@ -129,6 +129,31 @@ namespace Velteno.Tests
 		}
 
 		[Fact]
+		public void RememberMeTurnedOffForgetsTheUsernameAndPassword ()
+		{
+			using var app = new AppHarness ();
+			app.LogIn ();
+			app.Do ("tap menu");
+			app.Answer ("Sign Out");
+			app.Do ("tap Sign Out");
+			app.Restart ();
+			Assert.Contains ("Username: \"jordan\"", app.Screen);
+			app.Do ("tap Remember me");
+			app.Do ("tap Next");
+			Assert.Contains ("Password: \"**********\"", app.Screen);
+			app.Do ("tap Remember me");
+			Assert.Contains ("Tabs: ", app.Do ("tap LOGIN"));
+			app.Do ("tap menu");
+			app.Answer ("Sign Out");
+			app.Do ("tap Sign Out");
+			app.Restart ();
+
+			Assert.Contains ("Username: \"\"", app.Screen);
+			app.Do ("type Username jordan");
+			Assert.Contains ("Password: \"\"", app.Do ("tap Next"));
+		}
+
+		[Fact]
 		public void JustClosingTheAppKeepsTheLogin ()
 		{
 			using var app = new AppHarness ();

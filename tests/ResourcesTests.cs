@@ -128,8 +128,11 @@ namespace Velteno.Tests
 			app.Do ("tap My Personal Notes");
 			app.Do ("tap Swelling after the fall");
 			app.Do ("tap Edit");
+			app.Answer ("Cancel");
+			Assert.Contains ("knee.png", app.Do ("tap delete"));
 			app.Do ("tap delete");
 			app.Answer ("Delete");
+			Assert.DoesNotContain ("knee.png", app.Screen);
 			app.Do ("tap attachment circle");
 			app.Answer ("Upload File");
 			app.Answer (FileOnPhone (app, "xray.pdf", Pdf));

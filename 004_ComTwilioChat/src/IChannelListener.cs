@@ -1,172 +1,48 @@
-using System;
-using Java.Lang;
 using Android.Runtime;
 using Com.Twilio.Chat;
 
 namespace Com.Twilio.Chat
 {
-	/// <summary>
-	/// Event arguments carry the native objects as passed in, with no copying or null checks.
-	/// </summary>
-	public class SynchronizationChangedEventArgs : System.EventArgs {
-		Channel channel;
-		public SynchronizationChangedEventArgs (Channel channel)
-		{
-			this.channel = channel;
-		}
 
-		public Channel Channel { 
-			get { return channel; }
-		}
-	}
-
-	/// <summary>
-	/// Typing events name both the channel and the member, unlike the member and message events,
-	/// which carry only the item.
-	/// </summary>
-	public class TypingEndedEventArgs : System.EventArgs {
-		Channel channel;
-		Member member;
-		public TypingEndedEventArgs (Channel channel, Member member)
-		{
-			this.channel = channel;
-			this.member = member;
-		}
-
-		public Channel Channel { 
-			get { return channel; }
-		}
-
-		public Member Member { 
-			get { return member; }
-		}
-	}
-
-	public class TypingStartedEventArgs : System.EventArgs {
-		Channel channel;
-		Member member;
-		public TypingStartedEventArgs (Channel channel, Member member)
-		{
-			this.channel = channel;
-			this.member = member;
-		}
-
-		public Channel Channel { 
-			get { return channel; }
-		}
-
-		public Member Member { 
-			get { return member; }
-		}
-	}
-	
-
-	/// <summary>
-	/// This name must match the Java class that forwards the native listener callbacks into these
-	/// methods; renaming either side breaks the bridge.
-	/// </summary>
-	[Register ("mono/com/twilio/chat/ChannelListenerImplementor")]
-	internal sealed class IChannelListenerImplementor : Java.Lang.Object, IChannelListener
+	[Register ("com/twilio/chat/ChannelListener", "", "Com.Twilio.Chat.IChannelListenerInvoker")]
+	public partial interface IChannelListener : Android.Runtime.IJavaObject, Java.Interop.IJavaPeerable, global::System.IDisposable
 	{
 
-		object sender;
-		public EventHandler<MemberAddedEventArgs> OnMemberAddedHandler;
-		public EventHandler<MemberDeletedEventArgs> OnMemberDeletedHandler;
-		public EventHandler<MemberUpdatedEventArgs> OnMemberUpdatedHandler;
-		public EventHandler<MessageAddedEventArgs> OnMessageAddedHandler;
-		public EventHandler<MessageDeletedEventArgs> OnMessageDeletedHandler;
-		public EventHandler<MessageUpdatedEventArgs> OnMessageUpdatedHandler;
-		public EventHandler<SynchronizationChangedEventArgs> OnSynchronizationChangedHandler;
-		public EventHandler<TypingEndedEventArgs> OnTypingEndedHandler;
-		public EventHandler<TypingStartedEventArgs> OnTypingStartedHandler;
+		// Metadata.xml XPath method reference: path="/api/package[@name='com.twilio.chat']/interface[@name='ChannelListener']/method[@name='onMemberAdded' and count(parameter)=1 and parameter[1][@type='com.twilio.chat.Member']]"
+		[Register("onMemberAdded", "(Lcom/twilio/chat/Member;)V", "GetOnMemberAdded_Lcom_twilio_chat_Member_Handler:Com.Twilio.Chat.IChannelListenerInvoker, Twilio.Chat.Android")]
+		void OnMemberAdded (Com.Twilio.Chat.Member member);
 
-		/// <summary>
-		/// The sender passed here is what every handler receives as its sender argument, not this
-		/// listener object.
-		/// </summary>
-		public IChannelListenerImplementor (object sender)
-			: base (
-				JNIEnv.StartCreateInstance ("mono/com/twilio/chat/ChannelListenerImplementor", "()V"),
-				JniHandleOwnership.TransferLocalRef)
-		{
-			// The Java peer is created before the sender is stored, so a callback arriving during
-			// construction sees a null sender.
-			JNIEnv.FinishCreateInstance (Handle, "()V");
-			this.sender = sender;
-		}
+		// Metadata.xml XPath method reference: path="/api/package[@name='com.twilio.chat']/interface[@name='ChannelListener']/method[@name='onMemberDeleted' and count(parameter)=1 and parameter[1][@type='com.twilio.chat.Member']]"
+		[Register("onMemberDeleted", "(Lcom/twilio/chat/Member;)V", "GetOnMemberDeleted_Lcom_twilio_chat_Member_Handler:Com.Twilio.Chat.IChannelListenerInvoker, Twilio.Chat.Android")]
+		void OnMemberDeleted (Com.Twilio.Chat.Member member);
 
-		public void OnMemberAdded (Member member)
-		{
-			// The handler is copied to a local first so a concurrent unsubscribe between the null
-			// check and the call cannot make the invocation throw.
-			var __h = OnMemberAddedHandler;
-			if (__h != null)
-				__h (sender, new MemberAddedEventArgs (member));
-		}
+		// Metadata.xml XPath method reference: path="/api/package[@name='com.twilio.chat']/interface[@name='ChannelListener']/method[@name='onMemberUpdated' and count(parameter)=2 and parameter[1][@type='com.twilio.chat.Member'] and parameter[2][@type='com.twilio.chat.Member.UpdateReason']]"
+		[Register("onMemberUpdated", "(Lcom/twilio/chat/Member;Lcom/twilio/chat/Member$UpdateReason;)V", "GetOnMemberUpdated_Lcom_twilio_chat_Member_Lcom_twilio_chat_Member_UpdateReason_Handler:Com.Twilio.Chat.IChannelListenerInvoker, Twilio.Chat.Android")]
+		void OnMemberUpdated (Com.Twilio.Chat.Member member, Com.Twilio.Chat.Member.UpdateReason reason);
 
-		public void OnMemberDeleted (Member member)
-		{
-			var __h = OnMemberDeletedHandler;
-			if (__h != null)
-				__h (sender, new MemberDeletedEventArgs (member));
-		}
+		// Metadata.xml XPath method reference: path="/api/package[@name='com.twilio.chat']/interface[@name='ChannelListener']/method[@name='onMessageAdded' and count(parameter)=1 and parameter[1][@type='com.twilio.chat.Message']]"
+		[Register("onMessageAdded", "(Lcom/twilio/chat/Message;)V", "GetOnMessageAdded_Lcom_twilio_chat_Message_Handler:Com.Twilio.Chat.IChannelListenerInvoker, Twilio.Chat.Android")]
+		void OnMessageAdded (Com.Twilio.Chat.Message message);
 
-		public void OnMemberUpdated (Member member, Member.UpdateReason reason)
-		{
-			var __h = OnMemberUpdatedHandler;
-			if (__h != null)
-				__h (sender, new MemberUpdatedEventArgs (member, reason));
-		}
+		// Metadata.xml XPath method reference: path="/api/package[@name='com.twilio.chat']/interface[@name='ChannelListener']/method[@name='onMessageDeleted' and count(parameter)=1 and parameter[1][@type='com.twilio.chat.Message']]"
+		[Register("onMessageDeleted", "(Lcom/twilio/chat/Message;)V", "GetOnMessageDeleted_Lcom_twilio_chat_Message_Handler:Com.Twilio.Chat.IChannelListenerInvoker, Twilio.Chat.Android")]
+		void OnMessageDeleted (Com.Twilio.Chat.Message message);
 
-		public void OnMessageAdded (Message message)
-		{
-			var __h = OnMessageAddedHandler;
-			if (__h != null)
-				__h (sender, new MessageAddedEventArgs (message));
-		}
+		// Metadata.xml XPath method reference: path="/api/package[@name='com.twilio.chat']/interface[@name='ChannelListener']/method[@name='onMessageUpdated' and count(parameter)=2 and parameter[1][@type='com.twilio.chat.Message'] and parameter[2][@type='com.twilio.chat.Message.UpdateReason']]"
+		[Register("onMessageUpdated", "(Lcom/twilio/chat/Message;Lcom/twilio/chat/Message$UpdateReason;)V", "GetOnMessageUpdated_Lcom_twilio_chat_Message_Lcom_twilio_chat_Message_UpdateReason_Handler:Com.Twilio.Chat.IChannelListenerInvoker, Twilio.Chat.Android")]
+		void OnMessageUpdated (Com.Twilio.Chat.Message message, Com.Twilio.Chat.Message.UpdateReason reason);
 
-		public void OnMessageDeleted (Message message)
-		{
-			var __h = OnMessageDeletedHandler;
-			if (__h != null)
-				__h (sender, new MessageDeletedEventArgs (message));
-		}
+		// Metadata.xml XPath method reference: path="/api/package[@name='com.twilio.chat']/interface[@name='ChannelListener']/method[@name='onSynchronizationChanged' and count(parameter)=1 and parameter[1][@type='com.twilio.chat.Channel']]"
+		[Register("onSynchronizationChanged", "(Lcom/twilio/chat/Channel;)V", "GetOnSynchronizationChanged_Lcom_twilio_chat_Channel_Handler:Com.Twilio.Chat.IChannelListenerInvoker, Twilio.Chat.Android")]
+		void OnSynchronizationChanged (Com.Twilio.Chat.Channel channel);
 
-		public void OnMessageUpdated (Message message, Message.UpdateReason reason)
-		{
-			var __h = OnMessageUpdatedHandler;
-			if (__h != null)
-				__h (sender, new MessageUpdatedEventArgs (message, reason));
-		}
+		// Metadata.xml XPath method reference: path="/api/package[@name='com.twilio.chat']/interface[@name='ChannelListener']/method[@name='onTypingEnded' and count(parameter)=2 and parameter[1][@type='com.twilio.chat.Channel'] and parameter[2][@type='com.twilio.chat.Member']]"
+		[Register("onTypingEnded", "(Lcom/twilio/chat/Channel;Lcom/twilio/chat/Member;)V", "GetOnTypingEnded_Lcom_twilio_chat_Channel_Lcom_twilio_chat_Member_Handler:Com.Twilio.Chat.IChannelListenerInvoker, Twilio.Chat.Android")]
+		void OnTypingEnded (Com.Twilio.Chat.Channel channel, Com.Twilio.Chat.Member member);
 
-		public void OnSynchronizationChanged (Channel channel)
-		{
-			var __h = OnSynchronizationChangedHandler;
-			if (__h != null)
-				__h (sender, new SynchronizationChangedEventArgs (channel));
-		}
+		// Metadata.xml XPath method reference: path="/api/package[@name='com.twilio.chat']/interface[@name='ChannelListener']/method[@name='onTypingStarted' and count(parameter)=2 and parameter[1][@type='com.twilio.chat.Channel'] and parameter[2][@type='com.twilio.chat.Member']]"
+		[Register("onTypingStarted", "(Lcom/twilio/chat/Channel;Lcom/twilio/chat/Member;)V", "GetOnTypingStarted_Lcom_twilio_chat_Channel_Lcom_twilio_chat_Member_Handler:Com.Twilio.Chat.IChannelListenerInvoker, Twilio.Chat.Android")]
+		void OnTypingStarted (Com.Twilio.Chat.Channel channel, Com.Twilio.Chat.Member member);
 
-		public void OnTypingEnded (Channel channel, Member member)
-		{
-			var __h = OnTypingEndedHandler;
-			if (__h != null)
-				__h (sender, new TypingEndedEventArgs (channel, member));
-		}
-
-		public void OnTypingStarted (Channel channel, Member member)
-		{
-			var __h = OnTypingStartedHandler;
-			if (__h != null)
-				__h (sender, new TypingStartedEventArgs (channel, member));
-		}
-
-		/// <summary>
-		/// True only when all nine handlers are null, so the listener can be detached once the last
-		/// subscriber of any event is gone; a new handler field must be added here too.
-		/// </summary>
-		internal static bool __IsEmpty (IChannelListenerImplementor value)
-		{
-			return value.OnMemberAddedHandler == null && value.OnMemberDeletedHandler == null && value.OnMemberUpdatedHandler == null && value.OnMessageAddedHandler == null && value.OnMessageDeletedHandler == null && value.OnMessageUpdatedHandler == null && value.OnSynchronizationChangedHandler == null && value.OnTypingEndedHandler == null && value.OnTypingStartedHandler == null;
-		}
 	}
 }

@@ -18,7 +18,7 @@ namespace Velteno.Views.Profiles
             // is shown.
             NavigationPage.SetHasNavigationBar(this, false);
             InitializeComponent();
-            InsuranceListView.ItemTemplate = new DataTemplate(new ar { parentValues = new object[] { this } }.LoadDataTemplate);
+            InsuranceListView.ItemTemplate = new DataTemplate(new InsuranceCellTemplate { parentValues = new object[] { this } }.LoadDataTemplate);
             // The model keeps a reference back to this page so it can reach the pickers and
             // insurance list through the getters below.
             _model.profilePage = this;

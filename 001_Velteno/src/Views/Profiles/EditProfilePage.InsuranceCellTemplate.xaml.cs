@@ -7,7 +7,7 @@ namespace Velteno.Views.Profiles
 {
     public partial class EditProfilePage : ContentPage
     {
-        private sealed partial class ar
+        private sealed partial class InsuranceCellTemplate
         {
             private const string ModelReferenceName = "editProfileModel";
 

@@ -9,7 +9,7 @@ using Xunit;
 
 namespace Velteno.Tests
 {
-	/// <summary>Issue 7: the account jobs (intro, forgotten username and password, reset link, sign-up, invited member, terms, links, update check, closing the app).</summary>
+	/// <summary>The account jobs (intro, forgotten username and password, reset link, sign-up, invited member, terms, links, update check, closing the app).</summary>
 	public class AccountTests
 	{
 		const string Welcome = "https://invite-links.example/?activationcode=WELCOME&firstname=Pat&lastname=Lee&email=pat.lee@mail.example";

@@ -12,7 +12,7 @@ using Xunit;
 
 namespace Velteno.Tests
 {
-	/// <summary>Issue 8: the Contact tab: calls and chat with a physician, incoming calls, emergency numbers, care-team messages, office hours and location alerts.</summary>
+	/// <summary>The Contact tab: calls and chat with a physician, incoming calls, emergency numbers, care-team messages, office hours and location alerts.</summary>
 	public class ContactTests
 	{
 		static string Control (AppHarness app, string method, string path, string json = null)

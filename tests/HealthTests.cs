@@ -4,7 +4,7 @@ using Xunit;
 
 namespace Velteno.Tests
 {
-	/// <summary>Issue 9: the Health Summary tab (J20 to J25).</summary>
+	/// <summary>The Health Summary tab.</summary>
 	public class HealthTests
 	{
 		static JObject[] Records (AppHarness app, int userId, string type)

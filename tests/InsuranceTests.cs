@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Velteno.Tests
 {
-	/// <summary>Issues 10 and 19: the Insurance Dashboard tab (J26 to J28).</summary>
+	/// <summary>The Insurance Dashboard tab.</summary>
 	public class InsuranceTests
 	{
 		static AppHarness Open (string row, System.Action<AppHarness> before = null)

@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Velteno.Tests
 {
-	/// <summary>Issue 6: logging in and out, and the tokens the app's calls rest on.</summary>
+	/// <summary>Logging in and out, and the tokens the app's calls rest on.</summary>
 	public class LoginTests
 	{
 		static readonly TimeSpan Wait = TimeSpan.FromSeconds (10);

@@ -10,7 +10,7 @@ using Xunit;
 
 namespace Velteno.Tests
 {
-	/// <summary>Issue 12: the Profile tab and slide-menu jobs (profiles, family, appointments, providers, help, legal, settings, subscription).</summary>
+	/// <summary>The Profile tab and slide-menu jobs (profiles, family, appointments, providers, help, legal, settings, subscription).</summary>
 	public class ProfileTests
 	{
 		static AppHarness LoggedIn (string user = "jordan", string password = "Velteno123")

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Velteno.Tests
 {
-	/// <summary>Issue 11: the Resources tab (J29 to J41).</summary>
+	/// <summary>The Resources tab.</summary>
 	public class ResourcesTests
 	{
 		static readonly byte[] Png = Convert.FromBase64String ("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAAAAAA6fptVAAAACklEQVR4nGOwBwAAPgA9Sj9NLwAAAABJRU5ErkJggg==");

@@ -110,13 +110,10 @@ namespace Velteno.Utils
                 return (null, false);
             }
 
-            SelectedTab = selectedTab;
-            _navigationService = navigationService;
-            
-            // These fields are assigned before the guard, so a rejected call still overwrites
-            // SelectedTab and the navigation service used by a running lookup.
             if (_flag) return (null, false);
 
+            SelectedTab = selectedTab;
+            _navigationService = navigationService;
             _flag = true;
 
             try

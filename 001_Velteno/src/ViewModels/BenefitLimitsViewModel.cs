@@ -489,8 +489,7 @@ namespace Velteno.ViewModels
 
         /// <summary>
         /// Pairs each "calendar_year" limitation with the "remaining" one at the same position.
-        /// There must be at least as many remaining entries as calendar-year ones, or remainings[i]
-        /// throws.
+        /// A calendar-year entry with no remaining entry at its position counts as none used.
         /// </summary>
         private void ProcessData()
         {
@@ -514,7 +513,7 @@ namespace Velteno.ViewModels
                         inPlanNetwork = Utility.Replace_AndCamelCase(year.in_plan_network),
                         quantityQualifier = Utility.Replace_AndCamelCase(year.quantity_qualifier),
                         quantityTotal = (int)year.quantity,
-                        quantityRemaining = (int)remainings[i].quantity,
+                        quantityRemaining = i < remainings.Count ? (int)remainings[i].quantity : (int)year.quantity,
                         timePeriod = Utility.Replace_AndCamelCase(year.time_period_qualifier)
                     };
                     // The quantities are cast to int, so any fractional part is dropped: 2.5
@@ -674,14 +673,15 @@ namespace Velteno.ViewModels
         {
             // A Rectangle for an AbsoluteLayout: the percent is the proportional X position, Y of
             // 1 pins it to the bottom, and -1 width and height let the marker size itself. It
-            // stays at 0.5, the centre, until both network sets exist.
+            // stays at 0.5, the centre, until both network sets exist and the shown one has the
+            // figure.
             get { 
                 double percent = 0.5;
                 if (InsuranceData.InNetwork != null && InsuranceData.OutOfNetwork != null)
                 {
                     // Uses the figure for whichever network is showing, so a Percent of 0.25 puts
                     // the marker a quarter of the way along.
-                    percent = NetworkState ? InsuranceData.InNetwork.IndividualDeductible.Percent : InsuranceData.OutOfNetwork.IndividualDeductible.Percent;
+                    percent = (NetworkState ? InsuranceData.InNetwork.IndividualDeductible : InsuranceData.OutOfNetwork.IndividualDeductible)?.Percent ?? percent;
                 }
                 return new Rectangle(percent, 1, -1, -1);
             }
@@ -710,11 +710,11 @@ namespace Velteno.ViewModels
             get
             {
                 // Same placement rule as the individual deductible: 0.5 until both network sets
-                // exist.
+                // exist and the shown one has the figure.
                 double percent = 0.5;
                 if (InsuranceData.InNetwork != null && InsuranceData.OutOfNetwork != null)
                 {
-                    percent = NetworkState ? InsuranceData.InNetwork.IndividualOOP.Percent : InsuranceData.OutOfNetwork.IndividualOOP.Percent;
+                    percent = (NetworkState ? InsuranceData.InNetwork.IndividualOOP : InsuranceData.OutOfNetwork.IndividualOOP)?.Percent ?? percent;
                 }
             
                 return new Rectangle(percent, 1, -1, -1);

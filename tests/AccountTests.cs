@@ -171,6 +171,17 @@ namespace Velteno.Tests
 		}
 
 		[Fact]
+		public void SignUpThatCannotReachTheServerShowsAnError ()
+		{
+			using var app = new AppHarness (Welcome);
+			app.Do ("toggle I have no insurance");
+			System.Threading.Tasks.Task.Run (() => app.Server.StopAsync ()).GetAwaiter ().GetResult ();
+			var screen = FillSignUp (app, "patlee2026");
+			Assert.Contains ("An error occurred. Please try again.", screen);
+			Assert.Empty (app.Errors);
+		}
+
+		[Fact]
 		public void InvitedFamilyMemberConfirmsThePrefilledProfile ()
 		{
 			using var app = new AppHarness ("https://invite-links.example/?user=1004&code=SAMINVITE24&rs=0");

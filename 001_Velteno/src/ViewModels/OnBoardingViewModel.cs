@@ -560,7 +560,8 @@ namespace Velteno.ViewModels
                         signUp.homeAddress = GetHomeAddress();
 
                     var json = JsonConvert.SerializeObject(signUp);
-                    await SignUp(json);
+                    try { await SignUp(json); }
+                    catch (Exception e) { IsBusy = false; Console.Write(e.Message); ShowMessage(StringResources.GetFormattedMsg(5, AppResources.ERROR_OCCURRED)); }
                 }
                 else
                 {
@@ -958,6 +959,9 @@ namespace Velteno.ViewModels
                 }
                 catch (Exception e)
                 {
+                    IsBusy = false;
+                    Console.Write(e.Message);
+                    ShowMessage(StringResources.GetFormattedMsg(5, AppResources.ERROR_OCCURRED));
                 }
             }
             else

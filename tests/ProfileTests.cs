@@ -63,8 +63,13 @@ namespace Velteno.Tests
 			Assert.Contains ("Company: \"Summit Mutual\"", app.Do ("tap Summit Mutual"));
 			app.Do ("type Mobile number 3035550111");
 			app.Do ("type Member ID RMH100234599");
+			var eighteenTomorrow = DateTime.Today.AddDays (1).AddYears (-18);
+			app.Do ("pick Year " + eighteenTomorrow.Year);
+			app.Do ("pick Selected month " + eighteenTomorrow.ToString ("MMM", System.Globalization.CultureInfo.InvariantCulture).ToUpperInvariant ());
+			app.Do ("pick Selected day " + eighteenTomorrow.Day);
 			app.Do ("tap Save Family Member");
 			var casey = User (app, 1002);
+			Assert.Equal ("jordan.avery@mail.example", (string) casey ["personalEmail"]);
 			Assert.Equal ("3035550111", (string) casey ["mobileNumber"]);
 			Assert.Equal ("RMH100234599", (string) casey ["userInsurance"] [0] ["insurancePlanId"]);
 			Assert.Equal ("Summit Mutual", (string) casey ["userInsurance"] [0] ["insuranceCompanyName"]);
@@ -76,6 +81,23 @@ namespace Velteno.Tests
 			app.Do ("tap Delete Family Member");
 			Assert.Equal ("Archived", (string) User (app, 1002) ["status"]);
 			Assert.DoesNotContain ("Casey Avery", app.Do ("tap Profile"));
+		}
+
+		[Fact]
+		public void GenderOutsideTheListIsKeptWhenTheFormDoesNotAskForIt ()
+		{
+			using var app = new AppHarness ();
+			lock (app.Store.Sync) {
+				foreach (var field in app.Store.Data ["formFields"].Values ().SelectMany (set => set).Where (f => (string) f ["fieldName"] == "Gender"))
+					field ["required"] = false;
+				app.Store.User (1002) ["gender"] = "F";
+			}
+			app.LogIn ();
+			app.Do ("tap Profile");
+			app.Do ("tap Casey Avery");
+			app.Do ("tap Edit");
+			Assert.Contains ("The profile has been updated.", app.Do ("tap Save Family Member"));
+			Assert.Equal ("F", (string) User (app, 1002) ["gender"]);
 		}
 
 		[Fact]
@@ -92,13 +114,14 @@ namespace Velteno.Tests
 			app.Do ("pick Year 2015");
 			app.Do ("pick Selected month MAR");
 			app.Do ("pick Selected day 9");
-			app.Do ("type Email address alex.avery@mail.example");
+			Assert.DoesNotContain ("Email address", app.Screen);
 			Assert.Contains ("Street address...: \"1600 Larimer St Apt 4B\"", app.Do ("toggle Same as Jordan's"));
 			app.Answer ("Done adding");
 			app.Do ("tap Save Family Member");
 			var alex = Row (app, "users", u => (string) u ["firstName"] == "Alex");
 			Assert.Equal ("Child", (string) alex ["relationship"]);
 			Assert.StartsWith ("2015-03-09", (string) alex ["dateOfBirth"]);
+			Assert.Equal ("", (string) alex ["personalEmail"]);
 			Assert.Contains ("Alex Avery", app.Do ("tap Profile"));
 		}
 

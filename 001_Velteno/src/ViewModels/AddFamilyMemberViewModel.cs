@@ -533,7 +533,7 @@ namespace Velteno.ViewModels
                 return false;
             }
 
-            if (Form.Email.IsRequiredVisible && string.IsNullOrEmpty(Email))
+            if (IsAdult && Form.Email.IsRequiredVisible && string.IsNullOrEmpty(Email))
             {
                 ShowMissingParam(43, Form.Email.title);
                 return false;
@@ -1052,18 +1052,18 @@ namespace Velteno.ViewModels
             get
             {
                 var age = SelectedYear;
-                if (SelectedMonth < DateTime.Now.Month - 1)
+                if (SelectedMonth > DateTime.Now.Month - 1)
                 {
                     age--;
                 }
                 else if (SelectedMonth == DateTime.Now.Month - 1)
                 {
-                    if (SelectedDay < DateTime.Now.Day - 1)
+                    if (SelectedDay > DateTime.Now.Day - 1)
                         age--;
                 }
 
                 
-                return true;
+                return age >= 18;
             }
         }
 

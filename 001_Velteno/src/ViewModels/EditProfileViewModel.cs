@@ -525,8 +525,8 @@ namespace Velteno.ViewModels
         public GridLength PhoneEntryGridLength { get => IsInsuredUser ? 30 : 30; }
 
         /// <summary>
-        /// SelectedYear is already an age in whole years. It is lowered by one depending on where
-        /// the selected month and day fall against the current month and day, and an age below 18
+        /// SelectedYear is already an age in whole years. It is lowered by one while the selected
+        /// month and day are still ahead of the current month and day, and an age below 18
         /// counts as a minor. This value drives EmailRowHeight and the email choice in TrimInputs.
         /// </summary>
         public bool IsAdult
@@ -535,13 +535,13 @@ namespace Velteno.ViewModels
             {
                 int calYear = SelectedYear;
 
-                if (SelectedMonth < DateTime.Now.Month - 1)
+                if (SelectedMonth > DateTime.Now.Month - 1)
                 {
                     calYear--;
                 }
                 else if (SelectedMonth == DateTime.Now.Month - 1)
                 {
-                    if (SelectedDay < DateTime.Now.Day - 1)
+                    if (SelectedDay > DateTime.Now.Day - 1)
                     {
                         calYear--;
                     }
@@ -689,9 +689,8 @@ namespace Velteno.ViewModels
 					Profile.relationship = DataHolder.Instance.RelationshipNames[RelationSelectedIndex];
 				}
 
-                // This indexes the list directly. When no gender is selected (index -1) and the
-                // form does not require one, the lookup is out of range.
-                Profile.gender = Constants.Genders_Neutral[SelectedGenderIndex];
+                // A gender that is not in the list (index -1) keeps the stored value.
+                Profile.gender = SelectedGenderIndex >= 0 ? Constants.Genders_Neutral[SelectedGenderIndex] : Profile.gender;
 				Profile.insuranceCompany = InsuranceCompany;
 
                 // Insurance entries considered empty are removed before serializing, so they are

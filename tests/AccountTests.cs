@@ -201,6 +201,19 @@ namespace Velteno.Tests
 		}
 
 		[Fact]
+		public void InvitationConfirmThatCannotReachTheServerShowsAnError ()
+		{
+			using var app = new AppHarness ("https://invite-links.example/?user=1004&code=SAMINVITE24&rs=0");
+			app.Do ("type Username samavery06");
+			app.Do ("type Password secret123");
+			app.Do ("type Confirm password secret123");
+			app.Do ("tap Terms and Conditions");
+			app.Do ("tap Agree");
+			System.Threading.Tasks.Task.Run (() => app.Server.StopAsync ()).GetAwaiter ().GetResult ();
+			Assert.Contains ("An error occurred. Please try again.", app.Do ("tap Submit"));
+		}
+
+		[Fact]
 		public void UpdatedTermsAreAcceptedAfterLogin ()
 		{
 			using var app = new AppHarness ();

@@ -871,7 +871,7 @@ namespace Velteno.ViewModels
                     ShowMessage(string.IsNullOrEmpty(strRes) ? StringResources.GetFormattedMsg(5, AppResources.ERROR_OCCURRED) : StringResources.GetFormattedMsg(157, AppResources.SorryAnErrorHasOccured + " " + strRes));
                 }
             }
-            catch (Exception e) { IsBusy = false; }
+            catch (Exception e) { IsBusy = false; Console.Write(e.Message); ShowMessage(StringResources.GetFormattedMsg(5, AppResources.ERROR_OCCURRED)); }
 
         }
 

@@ -76,13 +76,13 @@ namespace Velteno.ViewModels
             {
                 AmazeLogger.LogClick(MemberActions.Refresh, ScreenName.Dashboard);
                 await LoadMessagesFromServer(false);
-            });
+            }, true);
             ScheduleCommand = new RelayCommand(() =>
             {
                 AmazeLogger.LogClick(MemberActions.LiveSupportSchedule, ScreenName.Dashboard);
                 SimpleIoc.Default.GetInstance<WebViewModel>().Url = Constants.SCHEDULE_URL;
                 navigationService.GoTo(typeof(Views.General.WebPage));
-            });
+            }, true);
             SubscribeOnStart();
         }
 
